@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using ex2D.Detail;
 using System;
 using System.Collections.Generic;
 using AssemblyCSharp;
