@@ -23,7 +23,10 @@ public static class Host {
 		}
 		PlayerPrefs.Load ();
 		MenuLevels.Register ();
+		CampaignLevels.Register ();
+		TutorialLevel.Register ();
 		GameLevels.Register ();
+		MisionLevels.Register ();
 		Engine.LoadLevelNow ("Splash");
 	}
 
