@@ -132,9 +132,10 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
-		// "A/B" finds B under the active root A; a plain name finds any active object of that name.
+		// "A/B" finds B whose parent is A, wherever A is; "/A/B" also needs A at the root; a plain name finds any active object of that name.
 		public static GameObject Find (string name) {
-			string[] parts = name.Split ('/');
+			bool rooted = name.StartsWith ("/");
+			string[] parts = name.TrimStart ('/').Split ('/');
 			foreach (GameObject go in Engine.objects)
 				if (go.activeInHierarchy && go.name == parts [parts.Length - 1]) {
 					Transform t = go.transform;
@@ -143,7 +144,7 @@ namespace UnityEngine {
 						t = t.parent;
 						fits = t != null && t.name == parts [i];
 					}
-					if (fits && (parts.Length == 1 || t.parent == null))
+					if (fits && (!rooted || t.parent == null))
 						return go;
 				}
 			return null;
