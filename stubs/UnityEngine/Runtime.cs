@@ -37,7 +37,8 @@ namespace UnityEngine {
 
 		// What the host sets before a frame; presses, releases, keys and touches last that one frame.
 		public static void MoveMouse (Vector3 position) { mousePosition = position; }
-		public static void PressMouse (int button) { held [button] = down [button] = true; }
+		// A button already held does not go down again.
+		public static void PressMouse (int button) { down [button] |= !held [button]; held [button] = true; }
 		public static void ReleaseMouse (int button) { held [button] = false; up [button] = true; }
 		public static void PressKey (KeyCode key) { keys.Add (key); }
 		public static void SetAxis (string name, float value) { axes [name] = value; }
