@@ -75,7 +75,6 @@ public static class Host {
 				Engine.Step ();
 				for (int i = 1; i <= 10; i++) {
 					Input.MoveMouse (from + by * (i / 10f));
-					Input.PressMouse (0);
 					Engine.Step ();
 				}
 				Input.ReleaseMouse (0);
@@ -124,7 +123,9 @@ public static class Host {
 				Engine.Step ();
 				break;
 			case "load":
+				// The second frame starts the new level's scripts.
 				Application.LoadLevel (w [1]);
+				Engine.Step ();
 				Engine.Step ();
 				break;
 			case "show":
@@ -166,14 +167,14 @@ public static class Host {
 		return new Vector3 (s.x, s.y, 0);
 	}
 
-	/// <summary>The level's name, then each active text and sprite frame by object path.</summary>
+	/// <summary>The level's name, then each shown text and sprite frame by object path.</summary>
 	public static string[] Show () {
 		var lines = new System.Collections.Generic.List<string> { "level " + Application.loadedLevelName };
 		foreach (GameObject go in Engine.ActiveObjects ()) {
 			string path = go.name;
 			for (Transform t = go.transform.parent; t != null; t = t.parent)
 				path = t.name + "/" + path;
-			if (go.GetComponent<TextMesh> () != null)
+			if (go.GetComponent<TextMesh> () != null && (go.renderer == null || go.renderer.enabled))
 				lines.Add (path + ": " + go.GetComponent<TextMesh> ().text.Replace ("\n", "\\n"));
 			if (go.guiText != null && go.guiText.enabled)
 				lines.Add (path + ": " + go.guiText.text.Replace ("\n", "\\n"));
