@@ -112,6 +112,8 @@ public static class Host {
 					if (go != null)
 						go.transform.LookAt (target);
 				}
+				// The mouse rests on the screen centre, where the view now points.
+				Input.MoveMouse (new Vector3 (Screen.width / 2, Screen.height / 2, 0));
 				Engine.Step ();
 				break;
 			}

@@ -93,17 +93,23 @@ namespace UnityEngine {
 			Time.Advance ();
 			Input.BeginFrame ();
 			fixedTime += Time.deltaTime;
-			while (fixedTime >= 0.02f) {
-				fixedTime -= 0.02f;
-				ForEachBehaviour (b => Call (b, "FixedUpdate"));
-				Contacts ();
-			}
-			ForEachBehaviour (b => {
+			// Start comes before a script's first FixedUpdate and physics message, as in the engine.
+			Action start = () => ForEachBehaviour (b => {
 				if (!b.started) {
 					b.started = true;
 					Call (b, "Start");
 				}
 			});
+			start ();
+			float frame = Time.deltaTime;
+			while (fixedTime >= 0.02f) {
+				fixedTime -= 0.02f;
+				Time.deltaTime = Time.fixedDeltaTime; // as the engine answers inside FixedUpdate
+				ForEachBehaviour (b => Call (b, "FixedUpdate"));
+				Contacts ();
+			}
+			Time.deltaTime = frame;
+			start ();
 			ForEachBehaviour (b => { if (b.started) Call (b, "Update"); });
 			RunCoroutines ();
 			ForEachBehaviour (b => { if (b.started) Call (b, "LateUpdate"); });

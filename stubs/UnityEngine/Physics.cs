@@ -66,13 +66,21 @@ namespace UnityEngine {
 
 		internal bool Contains (Vector3 p) { return (Closest (p) - p).magnitude < 1e-4f; }
 
+		/// <summary>The radius of a sphere around the centre that holds the whole shape.</summary>
+		internal abstract float Reach ();
+
 		internal bool Overlaps (Collider other) {
 			Vector3 p = other.transform.TransformPoint (other.center), q = p;
+			if ((transform.TransformPoint (center) - p).magnitude > Reach () + other.Reach () + 1e-3f)
+				return false;
 			for (int i = 0; i < 16; i++) {
+				Vector3 last = p;
 				q = Closest (p);
 				p = other.Closest (q);
 				if ((p - q).magnitude < 1e-3f)
 					return true;
+				if ((p - last).magnitude < 1e-5f)
+					return false;
 			}
 			return false;
 		}
@@ -94,6 +102,8 @@ namespace UnityEngine {
 
 	public class BoxCollider : Collider {
 		public Vector3 size = Vector3.one;
+
+		internal override float Reach () { return Vector3.Scale (size, transform.lossyScale).magnitude / 2; }
 
 		internal override Vector3 Closest (Vector3 p) {
 			Vector3 l = transform.InverseTransformPoint (p), min = center - size / 2, max = center + size / 2;
@@ -122,6 +132,8 @@ namespace UnityEngine {
 	public class SphereCollider : Collider {
 		public float radius = 0.5f;
 
+		internal override float Reach () { return radius * MaxScale (0, 1, 2); }
+
 		internal override Vector3 Closest (Vector3 p) {
 			Vector3 c = transform.TransformPoint (center), d = p - c;
 			float r = radius * MaxScale (0, 1, 2);
@@ -144,6 +156,8 @@ namespace UnityEngine {
 		public float radius = 0.5f;
 		public float height = 2;
 		public int direction = 1;
+
+		internal override float Reach () { return Math.Max (height / 2, radius) * MaxScale (0, 1, 2); }
 
 		void Segment (out Vector3 a, out Vector3 b, out float r) {
 			int[] others = Enumerable.Range (0, 3).Where (i => i != direction).ToArray ();

@@ -72,7 +72,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float deltaTime { get; private set; }
+		public static float deltaTime { get; internal set; }
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
