@@ -384,6 +384,8 @@ namespace UnityEngine {
 						continue;
 					var pair = Tuple.Create (a, b);
 					now.Add (pair);
+					if (!a.isTrigger && !b.isTrigger && ra != null && rb != null)
+						Separate (a, b, ra, rb);
 					if (contacts.Contains (pair))
 						continue;
 					if (a.isTrigger || b.isTrigger) {
@@ -395,6 +397,19 @@ namespace UnityEngine {
 					}
 				}
 			contacts = now;
+		}
+
+		// Two bodies do not stay inside each other: the ones that are not kinematic are pushed apart sideways.
+		static void Separate (Collider a, Collider b, Rigidbody ra, Rigidbody rb) {
+			Vector3 d = b.transform.TransformPoint (b.center) - a.transform.TransformPoint (a.center);
+			d = new Vector3 (d.x, 0, d.z).normalized;
+			if (d == Vector3.zero)
+				d = Vector3.right;
+			float sa = ra.isKinematic ? 0 : rb.isKinematic ? 1 : 0.5f, sb = rb.isKinematic ? 0 : 1 - sa;
+			for (int i = 0; i < 60 && (sa > 0 || sb > 0) && a.Overlaps (b); i++) {
+				ra.transform.position -= d * (0.05f * sa);
+				rb.transform.position += d * (0.05f * sb);
+			}
 		}
 
 		static void Notify (Collider c, string message, object value) {
