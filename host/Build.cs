@@ -57,12 +57,13 @@ public static class Build {
 		return go;
 	}
 
-	/// <summary>Adds n AudioSources, each with a one-second clip named after the object.</summary>
+	/// <summary>Adds n AudioSources, each with a one-second clip named after the object, none playing on awake.</summary>
 	public static AudioSource[] Sounds (this GameObject go, int n) {
 		AudioSource[] sources = new AudioSource[n];
 		for (int i = 0; i < n; i++) {
 			sources [i] = go.AddComponent<AudioSource> ();
 			sources [i].clip = Clip (go.name + i);
+			sources [i].playOnAwake = false;
 		}
 		return sources;
 	}

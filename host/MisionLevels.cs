@@ -29,7 +29,7 @@ public static class MisionLevels {
 	}
 
 	// Mission 3, escape in time: the countdown (as long as the controller's time) with its two looping ticks on the
-	// camera, the gate and the door ahead.
+	// camera (the short one from the start), the gate and the door ahead.
 	static void Mision3 () {
 		GameLevels.Parts p = GameLevels.Common ("Mision3");
 		ControllerMision3 c = p.Controlador.AddComponent<ControllerMision3> ();
@@ -45,6 +45,7 @@ public static class MisionLevels {
 		count.explosion = p.Explosion;
 		AudioSource[] camera = p.Camera.GetComponents<AudioSource> ();
 		camera [3].loop = camera [4].loop = true;
+		camera [3].playOnAwake = true;
 		Exit ();
 		Guards ();
 		Pickups ();

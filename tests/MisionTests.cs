@@ -58,6 +58,7 @@ public class MisionTests {
 		Session s = Start ("Mision3").Run ("wait 2");
 		Assert.Equal ("Runaway the bunker before the explosives explode.", s.Shown ("MisionInformer(Clone)/Text"));
 		Assert.InRange (float.Parse (s.Shown ("CountDown")), 46, 48);
+		Assert.Equal (GameObject.Find ("Main Camera").GetComponents<AudioSource> () [3], CountDownTick ());
 		Assert.Equal (new[] { "Red", "White" }, s.Log.Where (l => l == "Red" || l == "White").Take (2));
 		Assert.Contains (RenderSettings.ambientLight, new[] { Color.red, Color.white });
 		WalkOut (s);

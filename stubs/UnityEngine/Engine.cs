@@ -100,6 +100,14 @@ namespace UnityEngine {
 					Call (b, "Start");
 				}
 			});
+			// A sound set to play on awake starts with its object's first frame.
+			foreach (GameObject go in objects.Where (go => go.activeInHierarchy).ToArray ())
+				foreach (AudioSource a in go.GetComponents<AudioSource> ())
+					if (!a.awoken) {
+						a.awoken = true;
+						if (a.playOnAwake && a.enabled)
+							a.Play ();
+					}
 			start ();
 			float frame = Time.deltaTime;
 			while (fixedTime >= 0.02f) {

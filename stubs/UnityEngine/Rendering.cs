@@ -168,8 +168,10 @@ namespace UnityEngine {
 		public float volume = 1;
 		public bool mute;
 		public bool loop;
+		public bool playOnAwake = true;
 		public float time;
 		bool playing;
+		[NonSerialized] internal bool awoken;
 
 		internal static List<AudioSource> playingSources = new List<AudioSource> ();
 
