@@ -139,6 +139,19 @@ public static class GameLevels {
 		return p;
 	}
 
+	/// <summary>Adds the level's controller T to "Controlador" and hands it the shared prefabs it has fields for.</summary>
+	public static T Controller<T> (Parts p) where T : MonoBehaviour {
+		T c = p.Controlador.AddComponent<T> ();
+		var prefabs = new System.Collections.Generic.Dictionary<string, GameObject> {
+			{ "pauseMenu", p.PauseMenu }, { "ocultador", p.Ocultador }, { "misionCumplida", p.Cumplida },
+			{ "misionFallida", p.Fallida }, { "informador", p.Informer }, { "informacion", p.Informer }, { "muerteDifuminada", p.Muerte }
+		};
+		foreach (var prefab in prefabs)
+			if (typeof(T).GetField (prefab.Key) != null)
+				typeof(T).GetField (prefab.Key).SetValue (c, prefab.Value);
+		return c;
+	}
+
 	/// <summary>A zombie at (x, y, z) (its body's centre, about 1 above its feet; the head 1.1 higher) driven by the AI script T (IAZombieRapido, IAZombieDormido or IAZombieComiendo); Build.Prefab it for a prefab.</summary>
 	public static GameObject Zombie<T> (string name, float x, float y, float z) where T : MonoBehaviour {
 		GameObject z0 = Build.Obj (name, null, x, y, z);
@@ -252,12 +265,7 @@ public static class GameLevels {
 		Parts p = Common ("SurvivalMision");
 		Place (p, 347, 716.2f, 1205);
 		p.Player.transform.rotation = Quaternion.Euler (0, 180, 0);
-		Controlador c = p.Controlador.AddComponent<Controlador> ();
-		c.pauseMenu = p.PauseMenu;
-		c.misionFallida = p.Fallida;
-		c.misionCumplida = p.Cumplida;
-		c.informacion = p.Informer;
-		c.muerteDifuminada = p.Muerte;
+		Controller<Controlador> (p);
 		GameObject[] walk = new GameObject[5], run = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
 			walk [i] = Build.Prefab (Zombie<IAZombieRapido> ("ZombieAndando" + (i + 1), 0, 0, 0));
@@ -280,12 +288,7 @@ public static class GameLevels {
 	// Mission 1, kill all: six zombies (one asleep, one eating) beyond sight, 6 + 4 + 4 pickups, a barrel by the eating one.
 	static void Mision1 () {
 		Parts p = Common ("Mision1");
-		ControllerMision1 c = p.Controlador.AddComponent<ControllerMision1> ();
-		c.pauseMenu = p.PauseMenu;
-		c.ocultador = p.Ocultador;
-		c.misionCumplida = p.Cumplida;
-		c.misionFallida = p.Fallida;
-		c.informador = p.Informer;
+		ControllerMision1 c = Controller<ControllerMision1> (p);
 		c.zombiesInLevel = 6;
 		Zombie<IAZombieRapido> ("Zombie1", -4, 1, 24);
 		Zombie<IAZombieRapido> ("Zombie2", 4, 1, 25);

@@ -14,12 +14,7 @@ public static class MisionLevels {
 	// Mission 2, only the selected zombies: 18 zombies in two staggered arcs ahead, of which the controller marks 15.
 	static void Mision2 () {
 		GameLevels.Parts p = GameLevels.Common ("Mision2");
-		ControllerMision2 c = p.Controlador.AddComponent<ControllerMision2> ();
-		c.pauseMenu = p.PauseMenu;
-		c.ocultador = p.Ocultador;
-		c.misionCumplida = p.Cumplida;
-		c.misionFallida = p.Fallida;
-		c.informador = p.Informer;
+		ControllerMision2 c = GameLevels.Controller<ControllerMision2> (p);
 		c.indicador = p.Marker;
 		c.chargers = 6; // the scene's count: the script's 0 would remove every pickup
 		for (int i = 0; i < 18; i++)
@@ -32,12 +27,7 @@ public static class MisionLevels {
 	// camera (the short one from the start), the gate and the door ahead.
 	static void Mision3 () {
 		GameLevels.Parts p = GameLevels.Common ("Mision3");
-		ControllerMision3 c = p.Controlador.AddComponent<ControllerMision3> ();
-		c.pauseMenu = p.PauseMenu;
-		c.ocultador = p.Ocultador;
-		c.misionCumplida = p.Cumplida;
-		c.misionFallida = p.Fallida;
-		c.informador = p.Informer;
+		ControllerMision3 c = GameLevels.Controller<ControllerMision3> (p);
 		GameObject clock = Build.GuiText ("CountDown", 0, 0);
 		clock.guiText.fontSize = 40;
 		CountDown count = clock.AddComponent<CountDown> ();
@@ -55,12 +45,7 @@ public static class MisionLevels {
 	// Mission 4, escape with 2 lives: the gate and the door ahead, the exit sign over the door.
 	static void Mision4 () {
 		GameLevels.Parts p = GameLevels.Common ("Mision4");
-		ControllerMision4 c = p.Controlador.AddComponent<ControllerMision4> ();
-		c.pauseMenu = p.PauseMenu;
-		c.ocultador = p.Ocultador;
-		c.misionCumplida = p.Cumplida;
-		c.misionFallida = p.Fallida;
-		c.informador = p.Informer;
+		GameLevels.Controller<ControllerMision4> (p);
 		Exit ();
 		GameLevels.ExitSign (0, 4, 40);
 		Guards ();
@@ -71,12 +56,7 @@ public static class MisionLevels {
 	// Mission 5, big zombies: the controller's ten zombies in an arc ahead, which it scales up.
 	static void Mision5 () {
 		GameLevels.Parts p = GameLevels.Common ("Mision5");
-		ControllerMision5 c = p.Controlador.AddComponent<ControllerMision5> ();
-		c.pauseMenu = p.PauseMenu;
-		c.ocultador = p.Ocultador;
-		c.misionCumplida = p.Cumplida;
-		c.misionFallida = p.Fallida;
-		c.informador = p.Informer;
+		ControllerMision5 c = GameLevels.Controller<ControllerMision5> (p);
 		for (int i = 0; i < c.zombiesInLevel; i++)
 			Ahead ("Zombie" + (i + 1), -54 + 12 * i, 22);
 		Pickups ();
