@@ -60,7 +60,8 @@ public static class GameLevels {
 			wall.Box (i < 2 ? 1 : 120, 10, i < 2 ? 120 : 1);
 		}
 
-		// The player: its collider and body, Estats' two sounds, the camera and the weapons.
+		// The player: its collider and body, Estats' two sounds, the camera and the weapons; its scripts are the six
+		// that a pause stops in survival (five in the missions, as Continuar's log line expects).
 		// Its pivot is at eye height, where the camera is, so that MouseLookCH turns the view itself toward the
 		// point under the mouse; the body (2 high) and the zombies' target are 0.7 lower.
 		p.Player = Build.Obj ("Player", null, 0, 1.7f, 0);
@@ -89,7 +90,7 @@ public static class GameLevels {
 		GameObject canon = Build.Obj ("Canon", w [4].transform), hands = Build.Obj ("Manos", w [4].transform);
 		Estats estats = p.Player.AddComponent<Estats> ();
 		estats.ak47 = w [0]; estats.shotGun = w [1]; estats.pistola = w [2]; estats.mp5 = w [3]; estats.sniper = w [4]; estats.katana = w [5];
-		p.Player.With<FirstPersonControllerCH> ().With<MouseLookCH> ();
+		p.Player.With<FirstPersonControllerCH> ().With<MouseLookCH> ().With<PlayerCollider> ();
 		if (survival)
 			p.Player.With<SurvivalPlayer> ();
 		p.Player.With<WeaponBehaviorCh> ();

@@ -247,9 +247,10 @@ public class GameTests {
 		s.Run ("tap SalirButton", "wait 0.1");
 		Assert.Equal ("CampaignMode", s.Level);
 		Assert.False (PauseMode.enabled);
-		// Survival: the five player scripts; Exit returns to the survival menu.
+		// Survival: the six player scripts; Exit returns to the survival menu.
 		s = Play ("SurvivalMision").Run ("key Escape", "wait 0.1");
-		Assert.Equal (5, Go ("Player").GetComponents<MonoBehaviour> ().Count (b => !b.enabled));
+		Assert.Equal (6, Go ("Player").GetComponents<MonoBehaviour> ().Count (b => !b.enabled));
+		Assert.DoesNotContain (s.Log, l => l.StartsWith ("Index was outside"));
 		Assert.True (Go ("Main Camera").GetComponents<AudioSource> () [0].mute);
 		Assert.Equal ("SurvivalMode", s.Run ("tap SalirButton", "wait 0.1").Level);
 	}
