@@ -374,11 +374,6 @@ namespace UnityEngine {
 			return false;
 		}
 
-		internal static IEnumerator Later (MonoBehaviour b, string name, float time) {
-			yield return new WaitForSeconds (time);
-			Call (b, name);
-		}
-
 		// Trigger and collision entry, checked at each physics step.
 		static void Contacts () {
 			List<Collider> all = objects.Where (go => go.activeInHierarchy)

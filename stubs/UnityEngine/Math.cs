@@ -14,7 +14,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; this.z = 0; }
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
@@ -35,7 +34,6 @@ namespace UnityEngine {
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () << 2 ^ z.GetHashCode () >> 2; }
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
 		public override string ToString () { return "(" + x.ToString ("F1") + ", " + y.ToString ("F1") + ", " + z.ToString ("F1") + ")"; }
@@ -127,17 +125,6 @@ namespace UnityEngine {
 			float angle = Angle (from, to);
 			return angle < 1e-3f ? to.Normal () : Slerp (from, to, Math.Min (1f, maxDegrees / angle));
 		}
-
-		public Vector3 eulerAngles {
-			get {
-				Vector3 f = this * Vector3.forward, u = this * Vector3.up;
-				float pitch = -(float)Math.Asin (Mathf.Clamp (f.y, -1, 1)) * Mathf.Rad2Deg;
-				float yaw = (float)Math.Atan2 (f.x, f.z) * Mathf.Rad2Deg;
-				Vector3 upNoRoll = Euler (pitch, yaw, 0) * Vector3.up, rightNoRoll = Euler (pitch, yaw, 0) * Vector3.right;
-				float roll = (float)Math.Atan2 (-Vector3.Dot (u, rightNoRoll), Vector3.Dot (u, upNoRoll)) * Mathf.Rad2Deg;
-				return new Vector3 ((pitch + 360) % 360, (yaw + 360) % 360, (roll + 360) % 360);
-			}
-		}
 	}
 
 	public struct Color {
@@ -175,7 +162,5 @@ namespace UnityEngine {
 		public const float Rad2Deg = 180f / PI;
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
-		public static float Abs (float v) { return Math.Abs (v); }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 	}
 }

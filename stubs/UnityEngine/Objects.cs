@@ -76,7 +76,6 @@ namespace UnityEngine {
 
 		public bool activeSelf { get { return activeSelf_; } }
 		public bool activeInHierarchy { get { return inScene && !destroyed && activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
 		public void SetActive (bool value) {
 			activeSelf_ = value;
 			if (value)
@@ -121,7 +120,6 @@ namespace UnityEngine {
 		public void SendMessage (string methodName) { Engine.Send (this, methodName, null, false, true); }
 		public void SendMessage (string methodName, object value) { Engine.Send (this, methodName, value, true, true); }
 		public void SendMessage (string methodName, SendMessageOptions options) { Engine.Send (this, methodName, null, false, options == SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string methodName, object value, SendMessageOptions options) { Engine.Send (this, methodName, value, true, options == SendMessageOptions.RequireReceiver); }
 
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public GUIText guiText { get { return GetComponent<GUIText> (); } }
@@ -210,7 +208,6 @@ namespace UnityEngine {
 		public void StopCoroutine (string methodName) { Engine.coroutines.RemoveAll (c => c.owner == this && c.name == methodName); }
 		public void StopAllCoroutines () { Engine.coroutines.RemoveAll (c => c.owner == this); }
 		public static void print (object message) { Debug.Log (message); }
-		public void Invoke (string methodName, float time) { StartCoroutine (Engine.Later (this, methodName, time)); }
 	}
 
 	public class Transform : Component, IEnumerable {
@@ -239,8 +236,6 @@ namespace UnityEngine {
 		}
 
 		public Transform root { get { return parent_ == null ? this : parent_.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int i) { return children [i]; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
 		public Vector3 lossyScale {
@@ -254,7 +249,6 @@ namespace UnityEngine {
 			get { return parent_ == null ? localRotation_ : parent_.rotation * localRotation_; }
 			set { localRotation_ = parent_ == null ? value.Normal () : parent_.rotation.Inverse () * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value.x, value.y, value.z); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
@@ -269,7 +263,6 @@ namespace UnityEngine {
 		public void Translate (Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
 		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z)); }
 		public void Rotate (float x, float y, float z) { localRotation = localRotation * Quaternion.Euler (x, y, z); }
-		public void Rotate (Vector3 euler) { Rotate (euler.x, euler.y, euler.z); }
 		public void LookAt (Transform target) { LookAt (target.position); }
 		public void LookAt (Vector3 point) {
 			if (point != position)

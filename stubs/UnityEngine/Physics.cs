@@ -13,7 +13,6 @@ namespace UnityEngine {
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public class Collision {
@@ -30,7 +29,6 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public bool isKinematic;
-		public bool useGravity = true;
 		public float mass = 1;
 		public Vector3 velocity;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
@@ -227,7 +225,6 @@ namespace UnityEngine {
 			}
 			return found;
 		}
-		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray, out hit, float.PositiveInfinity); }
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) {
 			return Raycast (new Ray (origin, direction), out hit, distance);
 		}

@@ -13,7 +13,6 @@ namespace UnityEngine {
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
 
 		public static Camera main {
 			get {
@@ -131,9 +130,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public bool isPlaying { get { return playing != null; } }
-		public bool IsPlaying (string clip) { return playing == clip; }
-		public bool Play () { return playing != null || Play (states.Keys.FirstOrDefault () ?? ""); }
 		public bool Play (string clip) { return Play (clip, PlayMode.StopSameLayer); }
 		public bool Play (string clip, PlayMode mode) {
 			if (playing != null)
@@ -148,12 +144,6 @@ namespace UnityEngine {
 				s.time = 0;
 			}
 			playing = null;
-		}
-		public void Stop (string clip) {
-			this [clip].enabled = false;
-			this [clip].time = 0;
-			if (playing == clip)
-				playing = null;
 		}
 		public void Rewind (string clip) { this [clip].time = 0; }
 	}
@@ -202,7 +192,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { PlayClipAtPoint (clip, position, 1); }
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) {
 			if (clip == null)
 				return;

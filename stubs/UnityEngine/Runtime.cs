@@ -9,7 +9,7 @@ using System.Text;
 
 namespace UnityEngine {
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace }
+	public enum KeyCode { None, Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, WindowsEditor, Android, IPhonePlayer }
 
@@ -76,14 +76,12 @@ namespace UnityEngine {
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount { get; private set; }
 
-		internal static void Reset () { deltaTime = 1f / 60; time = 0; realtimeSinceStartup = 0; frameCount = 0; }
+		internal static void Reset () { deltaTime = 1f / 60; time = 0; realtimeSinceStartup = 0; }
 		internal static void Advance () {
 			deltaTime = 1f / 60;
 			time += deltaTime;
 			realtimeSinceStartup += deltaTime;
-			frameCount++;
 		}
 		static Time () { Reset (); }
 	}
@@ -93,7 +91,6 @@ namespace UnityEngine {
 		static System.Random rng = new System.Random (0);
 
 		public static int seed { get { return seed_; } set { seed_ = value; rng = new System.Random (value); } }
-		public static float value { get { return (float)rng.NextDouble (); } }
 
 		// Whole numbers: max excluded (from max+1 to min when max < min); min when they are equal.
 		public static int Range (int min, int max) {
@@ -106,8 +103,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log (object message) { Engine.log (message == null ? "Null" : message.ToString ()); }
-		public static void LogError (object message) { Log (message); }
-		public static void LogWarning (object message) { Log (message); }
 	}
 
 	public static class PlayerPrefs {
