@@ -22,6 +22,7 @@ public static class Host {
 				UnityEngine.Random.seed = int.Parse (args [++i]);
 		}
 		PlayerPrefs.Load ();
+		Input.MoveMouse (new Vector3 (Screen.width / 2, Screen.height / 2, 0));
 		MenuLevels.Register ();
 		CampaignLevels.Register ();
 		TutorialLevel.Register ();
@@ -73,8 +74,8 @@ public static class Host {
 				Input.MoveMouse (from);
 				Input.PressMouse (0);
 				Engine.Step ();
-				for (int i = 1; i <= 10; i++) {
-					Input.MoveMouse (from + by * (i / 10f));
+				for (int i = 1; i <= 30; i++) {
+					Input.MoveMouse (from + by * (i / 30f));
 					Engine.Step ();
 				}
 				Input.ReleaseMouse (0);
@@ -95,7 +96,9 @@ public static class Host {
 				break;
 			}
 			case "key":
+				// The second frame starts what the key opened.
 				Input.PressKey ((KeyCode)Enum.Parse (typeof(KeyCode), w [1], true));
+				Engine.Step ();
 				Engine.Step ();
 				break;
 			case "axis":

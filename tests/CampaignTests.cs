@@ -140,9 +140,9 @@ public class CampaignTests {
 		s.Run ("drag Mision5 0 -1000");
 		Assert.Equal (0, ListY ());
 		s.Run ("drag Mision1 0 6000");
-		Assert.Equal (5400, ListY ());
+		Assert.Equal (5600, ListY ());
 		s.Run ("drag Mision38 0 300");  // steps that would pass 3154.126 * 572 / 320 are skipped
-		Assert.Equal (5610, ListY ());
+		Assert.Equal (5630, ListY ());
 		s.NoErrors ();
 	}
 

@@ -253,6 +253,11 @@ public class GameTests {
 		Assert.DoesNotContain (s.Log, l => l.StartsWith ("Index was outside"));
 		Assert.True (Go ("Main Camera").GetComponents<AudioSource> () [0].mute);
 		Assert.Equal ("SurvivalMode", s.Run ("tap SalirButton", "wait 0.1").Level);
+		// On Android a touch is the click: the pause button pauses, Continue resumes.
+		s = Play ("Mision1", args: "--android").Run ("touch PauseButton", "wait 0.1");
+		Assert.True (PauseMode.enabled);
+		s.Run ("touch ContinuarButton", "wait 0.3");
+		Assert.False (PauseMode.enabled);
 	}
 
 	[Fact]

@@ -82,10 +82,10 @@ public class MenuTests {
 	[Fact]
 	public void SliderStaysWithinItsTrackAndBackDropsChanges () {
 		Session s = At ("SettingsScene");
-		s.Run ("drag AmbientSoundBar 1000 0");  // pressed at x 300, then steps of 100: 400 lies in the track, 500 past its end
-		Assert.Equal (400, X ("AmbientSoundBar/Selector"), 2);
+		s.Run ("drag AmbientSoundBar 1000 0");  // pressed at x 300, then steps of 33.3: 433.3 lies in the track, 466.7 past its end
+		Assert.Equal (433.33f, X ("AmbientSoundBar/Selector"), 2);
 		s.Run ("drag AmbientSoundBar -1000 0");
-		Assert.Equal (200, X ("AmbientSoundBar/Selector"), 2);
+		Assert.Equal (166.67f, X ("AmbientSoundBar/Selector"), 2);
 		s.Run ("tap Spanish", "tap Back", "wait 0.5");
 		Assert.Equal ("MainMenu", s.Level);
 		Assert.Equal (1f, PlayerData.getSoundAmbient ());

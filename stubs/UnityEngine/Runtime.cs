@@ -42,7 +42,17 @@ namespace UnityEngine {
 		public static void ReleaseMouse (int button) { held [button] = false; up [button] = true; }
 		public static void PressKey (KeyCode key) { keys.Add (key); }
 		public static void SetAxis (string name, float value) { axes [name] = value; }
-		public static void SetTouches (params Touch[] touches) { touchList = touches; }
+		// On a touch device the first touch also stands for the left mouse button, as the engine does.
+		public static void SetTouches (params Touch[] touches) {
+			touchList = touches;
+			if (touches.Length == 0 || Application.platform != RuntimePlatform.Android)
+				return;
+			mousePosition = touches [0].position;
+			if (touches [0].phase == TouchPhase.Began)
+				PressMouse (0);
+			else if (touches [0].phase == TouchPhase.Ended || touches [0].phase == TouchPhase.Canceled)
+				ReleaseMouse (0);
+		}
 
 		internal static void Reset () {
 			held = new bool[3]; down = new bool[3]; up = new bool[3];
