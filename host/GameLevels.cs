@@ -176,6 +176,7 @@ public static class GameLevels {
 		CapsuleCollider capsule = z0.AddComponent<CapsuleCollider> ();
 		capsule.radius = 0.35f;
 		capsule.height = 1.8f;
+		z0.With<CapsuleRotate> ();
 		z0.AddComponent<Rigidbody> ();
 		GameObject head = Build.Obj ("Cabeza", z0.transform, 0, 1.1f, 0);
 		head.tag = "cabeza";
