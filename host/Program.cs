@@ -185,7 +185,7 @@ public static class Host {
 				lines.Add (path + ": " + go.guiText.text.Replace ("\n", "\\n"));
 			exSpriteAnimation a = go.GetComponent<exSpriteAnimation> ();
 			if (a != null)
-				lines.Add (path + ": frame " + a.clipName + " " + a.frame);
+				lines.Add (path + ": frame " + (a.clipName ?? "default") + " " + a.frame);
 		}
 		return lines.ToArray ();
 	}

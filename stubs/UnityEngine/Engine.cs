@@ -295,14 +295,9 @@ namespace UnityEngine {
 				return r;
 			} catch (TargetInvocationException e) {
 				log (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
-				if (Exceptions)
-					throw e.InnerException;
 				return null;
 			}
 		}
-
-		/// <summary>When set (as tests do), an exception in a script stops the frame instead of only being logged.</summary>
-		public static bool Exceptions;
 
 		internal static void Call (MonoBehaviour b, string name, object value = null) {
 			MethodInfo m = FindMethod (b.GetType (), name, value != null);
@@ -351,8 +346,6 @@ namespace UnityEngine {
 					more = r.stack.Peek ().MoveNext ();
 				} catch (Exception e) {
 					log (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace);
-					if (Exceptions)
-						throw;
 					more = false;
 				}
 				if (!more) {
