@@ -26,6 +26,11 @@ public static class Build {
 		return go;
 	}
 
+	/// <summary>A tappable sprite: the frame it shows and a box collider.</summary>
+	public static GameObject Button (string name, Transform parent, float x, float y, float w, float h) {
+		return Obj (name, parent, x, y).With<exSpriteAnimation> ().Box (w, h);
+	}
+
 	/// <summary>A TextMesh object under parent.</summary>
 	public static GameObject Text (string name, Transform parent = null, float x = 0, float y = 0, string text = "") {
 		GameObject go = Obj (name, parent, x, y, 0);

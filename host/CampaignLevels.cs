@@ -14,11 +14,6 @@ public static class CampaignLevels {
 		Engine.RegisterLevel ("SurvivalMode", SurvivalMode);
 	}
 
-	// A tappable sprite: a box collider and the frame it shows.
-	static GameObject Button (string name, Transform parent, float x, float y, float w, float h) {
-		return Build.Obj (name, parent, x, y).With<exSpriteAnimation> ().Box (w, h);
-	}
-
 	// A text whose renderer the script hides or shows.
 	static GameObject Label (string name, Transform parent, float x = 0, float y = 0) {
 		return Build.Text (name, parent, x, y).With<Renderer> ();
@@ -35,15 +30,15 @@ public static class CampaignLevels {
 		Transform content = Build.Obj ("Content").transform;
 		Transform list = Build.Obj ("MisionContainer", content).transform;
 		for (int n = 1; n <= 40; n++) {
-			Transform plate = Button ("Mision" + n, list, 0, 50 - 150 * (n - 1), 500, 130).transform;
+			Transform plate = Build.Button ("Mision" + n, list, 0, 50 - 150 * (n - 1), 500, 130).transform;
 			Label ("numero", plate, -180, 0);
 			Build.Text ("titulo", plate, 40, 0);
 		}
 		Build.Obj ("Star1", content, -560, 180, -1);
 		Build.Obj ("Star2", content, -560, 54, -1);
 		Build.Obj ("Star3", content, -560, -60, -1);
-		Build.Text ("BackText", Button ("Back", content, -430, -250, 140, 60).transform);
-		Button ("Pack", content, 430, -250, 140, 60);
+		Build.Text ("BackText", Build.Button ("Back", content, -430, -250, 140, 60).transform);
+		Build.Button ("Pack", content, 430, -250, 140, 60);
 		Build.Text ("Titulo", content, 0, 250);
 		cam.Sounds (4);
 		cam.AddComponent<CampaignCam> ();
@@ -62,10 +57,10 @@ public static class CampaignLevels {
 		Build.Text ("Name", placa.transform, 0, -60);
 		Build.Text ("Description", placa.transform, 0, -100);
 		Label ("Blocked", placa.transform, 0, -80);
-		Button ("Previous", content, -430, 20, 100, 100);
-		Button ("Next", content, 430, 20, 100, 100);
+		Build.Button ("Previous", content, -430, 20, 100, 100);
+		Build.Button ("Next", content, 430, 20, 100, 100);
 		foreach (string b in new[] { "Back", "Play" }) {
-			GameObject button = Button (b + "Button", content, b == "Back" ? -437 : 437, -250, 150, 60);
+			GameObject button = Build.Button (b + "Button", content, b == "Back" ? -437 : 437, -250, 150, 60);
 			Width (button, 150);
 			Build.Text (b + "Text", button.transform);
 		}
@@ -106,7 +101,7 @@ public static class CampaignLevels {
 		GameObject cam = Build.Camera ("Main Camera", true);
 		Transform content = Build.Obj ("Content").transform;
 		for (int i = 1; i <= 6; i++) {
-			Transform plate = Button ("Weapon" + i, content, -330 + 330 * ((i - 1) % 3), i <= 3 ? 110 : -110, 300, 180).transform;
+			Transform plate = Build.Button ("Weapon" + i, content, -330 + 330 * ((i - 1) % 3), i <= 3 ? 110 : -110, 300, 180).transform;
 			Build.Obj ("arma", plate, 0, 20).With<exSpriteAnimation> ();
 			Label ("titulo", plate, 0, -40);
 			Label ("description", plate, 0, -70);
@@ -115,7 +110,7 @@ public static class CampaignLevels {
 		}
 		Build.Obj ("Facebook", content, 0, -110, -1);
 		Build.Obj ("Twitter", content, 330, -110, -1);
-		GameObject back = Button ("Back", content, -437, -250, 150, 60);
+		GameObject back = Build.Button ("Back", content, -437, -250, 150, 60);
 		Width (back, 150);
 		Build.Text ("BackText", back.transform);
 		cam.Sounds (3);
@@ -127,8 +122,8 @@ public static class CampaignLevels {
 		GameObject popup = Build.Obj ("SocialFacebook", null, 0, 0, -5);
 		popup.transform.localScale = new Vector3 (0.1f, 0.1f, 1);
 		Build.Obj ("Placa", popup.transform).With<exSpriteAnimation> ();
-		Button ("AppPlaca", popup.transform, -120, -60, 200, 80);
-		Button ("BrowserPlaca", popup.transform, 120, -60, 200, 80);
+		Build.Button ("AppPlaca", popup.transform, -120, -60, 200, 80);
+		Build.Button ("BrowserPlaca", popup.transform, 120, -60, 200, 80);
 		return Build.Prefab (popup).With<SocialFacebook> ();
 	}
 }

@@ -11,11 +11,6 @@ public static class MenuLevels {
 		Engine.RegisterLevel ("SettingsScene", SettingsScene);
 	}
 
-	// A tappable sprite: the frame it shows and a box collider.
-	static GameObject Button (string name, Transform parent, float x, float y, float w, float h) {
-		return Build.Obj (name, parent, x, y).With<exSpriteAnimation> ().Box (w, h);
-	}
-
 	// The title starts so that its steps of 20 end on z 916.6.
 	static void Splash () {
 		Build.Obj ("Main Camera").With<SplashCamera> ().Sounds (1);
@@ -28,7 +23,7 @@ public static class MenuLevels {
 		Transform content = Build.Obj ("Content").transform;
 		string[] flags = { "Spanish", "English", "Italian" };
 		for (int i = 0; i < 3; i++)
-			Button (flags [i], content, -300 + 300 * i, 0, 200, 130).AddComponent<Rigidbody> ().isKinematic = true;
+			Build.Button (flags [i], content, -300 + 300 * i, 0, 200, 130).AddComponent<Rigidbody> ().isKinematic = true;
 	}
 
 	// The mode buttons come in from the right and stop with their right end near x 540, so their colliders lie left of
@@ -42,8 +37,8 @@ public static class MenuLevels {
 			mode.GetComponent<BoxCollider> ().center = new Vector3 (-150, 0, 0);
 			Build.Text (texts [i], mode.transform, -150, 0);
 		}
-		Build.Text ("ExitText", Button ("Exit", content, 400, -230, 150, 60).transform);
-		Build.Text ("MoreGamesText", Button ("More_Games", content, -704, -50, 200, 300).transform);
+		Build.Text ("ExitText", Build.Button ("Exit", content, 400, -230, 150, 60).transform);
+		Build.Text ("MoreGamesText", Build.Button ("More_Games", content, -704, -50, 200, 300).transform);
 		foreach (string social in new[] { "Twitter", "FaceBook" })
 			Build.Obj (social, content, social == "Twitter" ? -440 : -360, 220).With<exSprite> ().With<Rigidbody> ().Box (64, 64);
 		MainMenuCam menu = cam.AddComponent<MainMenuCam> ();
@@ -57,8 +52,8 @@ public static class MenuLevels {
 		GameObject popup = Build.Obj (name, null, 0, 0, -5);
 		popup.transform.localScale = new Vector3 (0.1f, 0.1f, 1);
 		Build.Obj ("Placa", popup.transform).With<exSpriteAnimation> ();
-		Button ("AppPlaca", popup.transform, -120, -60, 200, 80);
-		Button ("BrowserPlaca", popup.transform, 120, -60, 200, 80);
+		Build.Button ("AppPlaca", popup.transform, -120, -60, 200, 80);
+		Build.Button ("BrowserPlaca", popup.transform, 120, -60, 200, 80);
 		return Build.Prefab (popup);
 	}
 
@@ -69,7 +64,7 @@ public static class MenuLevels {
 		Build.Text ("TitleText", content, 0, 240);
 		string[] flags = { "English", "Spanish", "Italian" };
 		for (int i = 0; i < 3; i++)
-			Button (flags [i], content, 180 + 120 * i, 150, 100, 60);
+			Build.Button (flags [i], content, 180 + 120 * i, 150, 100, 60);
 		string[] bars = { "AmbientSoundBar", "EffectsSoundBar", "SensibilityBar" };
 		string[] labels = { "LanguageText", "AmbientSoundText", "EffectsSoundText", "SensibilityText" };
 		for (int i = 0; i < 4; i++)
@@ -77,7 +72,7 @@ public static class MenuLevels {
 		for (int i = 0; i < 3; i++)
 			Build.Obj ("Selector", Build.Obj (bars [i], content, 300, 70 - 80 * i).Box (400, 40).transform);
 		foreach (string b in new[] { "Back", "Save" }) {
-			GameObject button = Button (b, content, b == "Back" ? -400 : 400, -230, 150, 60).With<exSprite> ();
+			GameObject button = Build.Button (b, content, b == "Back" ? -400 : 400, -230, 150, 60).With<exSprite> ();
 			button.GetComponent<exSprite> ().width = 150;
 			Build.Text (b + "Text", button.transform);
 		}
