@@ -116,13 +116,12 @@ public class MisionTests {
 		Assert.Equal (1, Stars (s));
 	}
 
-	// Keeps Zombie1 within reach until it bites: closer while farther than 2.5, back a step when nearer (the engine
-	// would keep it outside the player).
+	// Walks up to Zombie1 and waits there until it bites.
 	static void Bite (Session s) {
 		int life = Estats.life;
 		for (int i = 0; i < 60 && Estats.life == life; i++) {
 			Vector3 d = GameObject.Find ("Zombie1").transform.position - GameObject.Find ("Player").transform.position;
-			s.Run ("look Zombie1", new Vector3 (d.x, 0, d.z).magnitude > 2.5f ? "axis 0 1 0.1" : "axis 0 -1 0.1", "wait 0.2");
+			s.Run ("look Zombie1", new Vector3 (d.x, 0, d.z).magnitude > 2.5f ? "axis 0 1 0.1" : "wait 0.1", "wait 0.2");
 		}
 	}
 
