@@ -168,6 +168,8 @@ public static class Host {
 		if (go.guiText != null)
 			return go.guiText.GetScreenRect ().center;
 		Vector3 p = go.collider != null ? go.transform.TransformPoint (go.collider.center) : go.transform.position;
+		if (Camera.main == null)
+			throw new InvalidOperationException ("no camera looks at " + name);
 		Vector3 s = Camera.main.WorldToScreenPoint (p);
 		return new Vector3 (s.x, s.y, 0);
 	}
