@@ -62,13 +62,14 @@ public static class Build {
 		return go;
 	}
 
-	/// <summary>Adds n AudioSources, each with a one-second clip named after the object, none playing on awake.</summary>
-	public static AudioSource[] Sounds (this GameObject go, int n) {
+	/// <summary>Adds n AudioSources, each with a one-second clip named after the object; only the ambient one (if any), the level's
+	/// two-minute music, plays on awake and loops.</summary>
+	public static AudioSource[] Sounds (this GameObject go, int n, int ambient = -1) {
 		AudioSource[] sources = new AudioSource[n];
 		for (int i = 0; i < n; i++) {
 			sources [i] = go.AddComponent<AudioSource> ();
-			sources [i].clip = Clip (go.name + i);
-			sources [i].playOnAwake = false;
+			sources [i].clip = new AudioClip (go.name + i, i == ambient ? 120 : 1);
+			sources [i].playOnAwake = sources [i].loop = i == ambient;
 		}
 		return sources;
 	}

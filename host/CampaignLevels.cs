@@ -40,7 +40,7 @@ public static class CampaignLevels {
 		Build.Text ("BackText", Build.Button ("Back", content, -430, -250, 140, 60).transform);
 		Build.Button ("Pack", content, 430, -250, 140, 60);
 		Build.Text ("Titulo", content, 0, 250);
-		cam.Sounds (4);
+		cam.Sounds (4, 0);
 		cam.AddComponent<CampaignCam> ();
 	}
 
@@ -64,7 +64,7 @@ public static class CampaignLevels {
 			Width (button, 150);
 			Build.Text (b + "Text", button.transform);
 		}
-		cam.Sounds (3);
+		cam.Sounds (3, 0);
 		cam.AddComponent<global::SeleccionArma> ();
 	}
 
@@ -75,7 +75,7 @@ public static class CampaignLevels {
 		Build.Text ("Title", content, 0, 220);
 		Build.Text ("Description", content, 0, 40);
 		Build.Obj ("TouchPlay", content, 0, -220);
-		cam.Sounds (2);
+		cam.Sounds (2, 0);
 		cam.AddComponent<StoryCamera> ();
 	}
 
@@ -84,7 +84,7 @@ public static class CampaignLevels {
 		Transform content = Build.Obj ("Content").transform;
 		Build.Text ("LoadingText", content, 0, 60);
 		Build.Text ("Tips", content, 0, -150);
-		cam.Sounds (1);
+		cam.Sounds (1, 0);
 		cam.AddComponent<global::Loading> ();
 	}
 
@@ -113,7 +113,7 @@ public static class CampaignLevels {
 		GameObject back = Build.Button ("Back", content, -437, -250, 150, 60);
 		Width (back, 150);
 		Build.Text ("BackText", back.transform);
-		cam.Sounds (3);
+		cam.Sounds (3, 0);
 		cam.AddComponent<SurvivalCam> ().socialFacebook = FacebookPopup ();
 	}
 

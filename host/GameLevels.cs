@@ -75,7 +75,7 @@ public static class GameLevels {
 		p.Camera = Build.Obj ("Main Camera", p.Player.transform);
 		p.Camera.tag = "MainCamera";
 		p.Camera.AddComponent<Camera> ();
-		p.Camera.Sounds (5);
+		p.Camera.Sounds (5, survival ? 0 : -1);
 		if (survival)
 			p.Camera.With<CameraSurvival> ();
 		GameObject model = Build.Obj ("Armas", p.Camera.transform, 0.15f, -0.15f, 0.3f).With<WalkCam> ();

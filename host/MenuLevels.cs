@@ -42,7 +42,7 @@ public static class MenuLevels {
 		foreach (string social in new[] { "Twitter", "FaceBook" })
 			Build.Obj (social, content, social == "Twitter" ? -440 : -360, 220).With<exSprite> ().With<Rigidbody> ().Box (64, 64);
 		MainMenuCam menu = cam.AddComponent<MainMenuCam> ();
-		cam.Sounds (4);
+		cam.Sounds (4, 2);
 		menu.socialFacebook = Popup ("SocialFacebook").With<SocialFacebook> ();
 		menu.socialGooglePlay = Popup ("SocialGooglePlay").With<SocialGooglePlay> ();
 	}
@@ -59,7 +59,7 @@ public static class MenuLevels {
 
 	// Labels on the left; flags and the three sliders (tracks from x 140.4 to 459.5, bars a little longer) on the right.
 	static void SettingsScene () {
-		Build.Camera ("Main Camera", true).With<SettingsCam> ().Sounds (3);
+		Build.Camera ("Main Camera", true).With<SettingsCam> ().Sounds (3, 0);
 		Transform content = Build.Obj ("Content").transform;
 		Build.Text ("TitleText", content, 0, 240);
 		string[] flags = { "English", "Spanish", "Italian" };

@@ -17,7 +17,8 @@ public class MenuTests {
 
 	[Fact]
 	public void SplashStoresMissionTextsThenOpensLanguageMenuOrMainMenu () {
-		Session s = new Session ().Run ("wait 0.8");
+		Session s = new Session ().Run ("tap Title", "wait 0.8");  // no camera looks at the Title: a mistake, logged
+		Assert.Contains (s.Log, l => l.StartsWith ("cannot tap Title"));
 		Assert.Equal (916.6f, GameObject.Find ("Title").transform.position.z, 2);
 		Assert.Equal (MisionContent.getContent (0, 1), PlayerPrefs.GetString ("en1"));
 		Assert.Equal (MisionContent.getContent (1, 40), PlayerPrefs.GetString ("es40"));
@@ -50,10 +51,12 @@ public class MenuTests {
 		int before = ads ();
 		s.Run ("tap More_Games", "wait 0.3");
 		Assert.Equal (before + 1, ads ());
-		foreach (string level in new[] { "CampaignMode", "SurvivalMode", "SettingsScene" }) {
+		foreach (string level in new[] { "CampaignMode", "SettingsScene", "SurvivalMode" }) {
 			s.Run ("load MainMenu", "wait 2", "tap " + (level == "SettingsScene" ? "Settings" : level));
 			Assert.Equal (level, s.Level);
 		}
+		AudioSource ambient = GameObject.Find ("Main Camera").GetComponent<AudioSource> ();
+		Assert.True (ambient.isPlaying && ambient.time >= 2);  // the main menu's music goes on in the survival menu
 		s.Run ("load MainMenu", "wait 2", "tap Exit");
 		Assert.Contains ("[quit]", s.Log);
 		s.NoErrors ();
