@@ -6,12 +6,8 @@ public static class AndroidPurchases {
 	/// <summary>The products on sale; the first is the pack of 30 missions.</summary>
 	public static readonly string[] PurchasableItems = { "pack_30_misiones" };
 
-	/// <summary>Whether Load was called.</summary>
-	public static bool loaded { get; private set; }
-
 	/// <summary>Connects to the store; it reports the items on sale, none of them purchased.</summary>
 	public static void Load() {
-		loaded = true;
 		Debug.Log("AndroidPurchases: Load, " + PurchasableItems.Length + " item(s) on sale, none purchased");
 	}
 

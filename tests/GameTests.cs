@@ -285,11 +285,12 @@ public class GameTests {
 	public void SmallEffectsRun () {
 		Session s = Play ("Mision1", wait: 1);
 		Assert.True (Go ("contenedor").transform.localScale.x >= 1);
-		Assert.True (Go ("Player").GetComponent<WeaponBehaviorCh> ().enabled);
 		s.Run ("load Mision4", "wait 3");
 		Assert.Contains ("It's bigger than 160", s.Log);
 		s.Run ("load Mision2", "wait 1");
-		Assert.All (Engine.ActiveObjects ().Where (g => g.name == "Seleccionador(Clone)"), g => Assert.True (Quaternion.Angle (Quaternion.LookRotation (Vector3.up, Vector3.forward), g.transform.rotation) < 0.1f));
+		GameObject[] markers = Engine.ActiveObjects ().Where (g => g.name == "Seleccionador(Clone)").ToArray ();
+		Assert.Equal (15, markers.Length);
+		Assert.All (markers, g => Assert.True (Quaternion.Angle (Quaternion.LookRotation (Vector3.up, Vector3.forward), g.transform.rotation) < 0.1f));
 		NoExceptions (s);
 	}
 

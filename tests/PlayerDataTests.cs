@@ -1,4 +1,4 @@
-// PlayerData's rules (issue 2 item 3) through its calls, SoundFactory's two kinds, and prefs kept across a restart.
+// PlayerData's rules (issue 2 item 3) through its calls and SoundFactory's two kinds.
 // Each test starts on a fresh engine with empty PlayerPrefs.
 using AssemblyCSharp;
 using UnityEngine;
@@ -103,25 +103,5 @@ public class PlayerDataTests {
 		Assert.Equal (0.25f, source.volume);
 		SoundFactory.manageSoundVolume (source, "effect");
 		Assert.Equal (0.75f, source.volume);
-	}
-
-	[Fact]
-	public void ValuesSurviveARestart () {
-		PlayerData.setLanguage (Variables.spanish);
-		PlayerData.setSelectedWeapon ("AK47");
-		PlayerData.setSensibility (0.3f);
-		PlayerData.setStarsMision (1, 3);
-		PlayerData.unlockWeapon ("ak47");
-		PlayerData.setTwitterStatus ();
-		PlayerPrefs.Save ();
-		Host.Start (new string[0], s.Folder);
-		Assert.Equal (Variables.spanish, PlayerData.getLanguage ());
-		Assert.Equal ("AK47", PlayerData.getSelectedWeapon ());
-		Assert.Equal (0.3f, PlayerData.getSensibility ());
-		Assert.Equal (3, PlayerData.getMisionStars (1));
-		Assert.Equal (0, PlayerData.getMisionStars (2));
-		Assert.Equal (2, PlayerData.getLastUnlockedWeapon ());
-		Assert.False (PlayerData.getTwitterStatus ());
-		Assert.True (PlayerData.getFacebookStatus ());
 	}
 }

@@ -6,27 +6,18 @@ namespace Plugins.Admob
 {
 	public static class AdmobPlugin
 	{
-		/// <summary>The ad unit ids given to Init; null before it.</summary>
-		public static string bannerId { get; private set; }
-		public static string interstitialId { get; private set; }
-		/// <summary>The banner on screen: its size (null while there is none) and position.</summary>
+		/// <summary>The banner on screen: its size (null while there is none).</summary>
 		public static AdSize bannerSize { get; private set; }
-		public static AdPosition bannerPosition { get; private set; }
-		/// <summary>How many interstitials were displayed.</summary>
-		public static int interstitialsShown { get; private set; }
 
 		static bool interstitialReady;
 
 		public static void Init(string bannerUnitId, string interstitialUnitId) {
-			bannerId = bannerUnitId;
-			interstitialId = interstitialUnitId;
 			Debug.Log("Admob: Init " + bannerUnitId + " " + interstitialUnitId);
 		}
 
 		/// <summary>Shows a banner, replacing the one on screen if any.</summary>
 		public static void CreateBanner(AdSize size, AdPosition position) {
 			bannerSize = size;
-			bannerPosition = position;
 			Debug.Log("Admob: CreateBanner " + size + " at " + position);
 		}
 
@@ -53,7 +44,6 @@ namespace Plugins.Admob
 		public static void DisplayInterstitial() {
 			if (interstitialReady) {
 				interstitialReady = false;
-				interstitialsShown++;
 				Debug.Log("Admob: DisplayInterstitial, shown");
 			} else {
 				Debug.Log("Admob: DisplayInterstitial, none ready");

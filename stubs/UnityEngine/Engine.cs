@@ -20,7 +20,6 @@ namespace UnityEngine {
 
 		internal class Routine {
 			public MonoBehaviour owner;
-			public string name;
 			public Stack<IEnumerator> stack = new Stack<IEnumerator> ();
 			public float waitUntil;
 			public Coroutine waitFor, handle;
@@ -291,7 +290,7 @@ namespace UnityEngine {
 			try {
 				object r = m.Invoke (b, args);
 				if (r is IEnumerator)
-					StartCoroutine (b, (IEnumerator)r, m.Name);
+					StartCoroutine (b, (IEnumerator)r);
 				return r;
 			} catch (TargetInvocationException e) {
 				log (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
@@ -322,8 +321,8 @@ namespace UnityEngine {
 		}
 
 		// Coroutines
-		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine, string name) {
-			Routine r = new Routine { owner = owner, name = name, handle = new Coroutine { routine = routine } };
+		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine) {
+			Routine r = new Routine { owner = owner, handle = new Coroutine { routine = routine } };
 			r.stack.Push (routine);
 			if (Advance (r))
 				coroutines.Add (r);

@@ -194,7 +194,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool awoken, started;
 
-		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine, null); }
+		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
 		public Coroutine StartCoroutine (string methodName, object value) {
 			MethodInfo m = Engine.FindMethod (GetType (), methodName, value != null);
@@ -203,10 +203,8 @@ namespace UnityEngine {
 				return null;
 			}
 			object[] args = m.GetParameters ().Length == 0 ? new object[0] : new[] { Engine.Convert (value, m.GetParameters () [0].ParameterType) };
-			return Engine.StartCoroutine (this, (IEnumerator)m.Invoke (this, args), methodName);
+			return Engine.StartCoroutine (this, (IEnumerator)m.Invoke (this, args));
 		}
-		public void StopCoroutine (string methodName) { Engine.coroutines.RemoveAll (c => c.owner == this && c.name == methodName); }
-		public void StopAllCoroutines () { Engine.coroutines.RemoveAll (c => c.owner == this); }
 		public static void print (object message) { Debug.Log (message); }
 	}
 

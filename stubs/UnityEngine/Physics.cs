@@ -29,18 +29,11 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public bool isKinematic;
-		public float mass = 1;
-		public Vector3 velocity;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public void MovePosition (Vector3 p) { transform.position = p; }
 		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
-		public void AddForce (Vector3 force, ForceMode mode) {
-			if (isKinematic)
-				return;
-			float m = mode == ForceMode.Force || mode == ForceMode.Impulse ? mass : 1;
-			float t = mode == ForceMode.Force || mode == ForceMode.Acceleration ? Time.fixedDeltaTime : 1;
-			velocity += force * (t / m);
-		}
+		// The stand-in has no dynamics: a force moves nothing.
+		public void AddForce (Vector3 force, ForceMode mode) { }
 	}
 
 	public abstract class Collider : Component {

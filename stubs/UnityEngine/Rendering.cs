@@ -106,7 +106,6 @@ namespace UnityEngine {
 		public string text = "";
 		public Color color = Color.white;
 		public int fontSize;
-		public float characterSize = 1;
 	}
 
 	public class AnimationState {

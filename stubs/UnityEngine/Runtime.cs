@@ -21,9 +21,7 @@ namespace UnityEngine {
 	}
 
 	public struct Touch {
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -129,7 +127,6 @@ namespace UnityEngine {
 		public static void SetFloat (string key, float value) { values [key] = value; }
 		public static void SetString (string key, string value) { values [key] = value; }
 		public static bool HasKey (string key) { return values.ContainsKey (key); }
-		public static void DeleteKey (string key) { values.Remove (key); }
 		public static void DeleteAll () { values.Clear (); }
 
 		static string Escape (string s) { return s.Replace ("\\", "\\\\").Replace ("\t", "\\t").Replace ("\n", "\\n").Replace ("\r", "\\r"); }
