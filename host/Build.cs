@@ -31,6 +31,12 @@ public static class Build {
 		return Obj (name, parent, x, y).With<exSpriteAnimation> ().Box (w, h);
 	}
 
+	/// <summary>Gives the object a sprite of the given width.</summary>
+	public static GameObject Width (this GameObject go, float width) {
+		go.AddComponent<exSprite> ().width = width;
+		return go;
+	}
+
 	/// <summary>A TextMesh object under parent.</summary>
 	public static GameObject Text (string name, Transform parent = null, float x = 0, float y = 0, string text = "") {
 		GameObject go = Obj (name, parent, x, y, 0);
@@ -68,13 +74,13 @@ public static class Build {
 		AudioSource[] sources = new AudioSource[n];
 		for (int i = 0; i < n; i++) {
 			sources [i] = go.AddComponent<AudioSource> ();
-			sources [i].clip = new AudioClip (go.name + i, i == ambient ? 120 : 1);
+			sources [i].clip = Clip (go.name + i, i == ambient ? 120 : 1);
 			sources [i].playOnAwake = sources [i].loop = i == ambient;
 		}
 		return sources;
 	}
 
-	public static AudioClip Clip (string name) { return new AudioClip (name, 1); }
+	public static AudioClip Clip (string name, float length = 1) { return new AudioClip (name, length); }
 
 	/// <summary>Takes the tree out of the level: a prefab the scripts instantiate.</summary>
 	public static GameObject Prefab (GameObject go) { return Engine.MakePrefab (go); }

@@ -19,10 +19,6 @@ public static class CampaignLevels {
 		return Build.Text (name, parent, x, y).With<Renderer> ();
 	}
 
-	static void Width (GameObject sprite, float width) {
-		sprite.AddComponent<exSprite> ().width = width;
-	}
-
 	// The list: plates 150 apart downwards from y 50 (where CampaignCam puts the mission it scrolls to, with the
 	// stars' slots at its left end), moved up by dragging the container. The stars wait off screen to the left.
 	static void CampaignMode () {
@@ -51,7 +47,7 @@ public static class CampaignLevels {
 		GameObject cam = Build.Camera ("Main Camera", true, 0, 0, -100);
 		Transform content = Build.Obj ("Content").transform;
 		GameObject placa = Build.Obj ("Placa", content, 0, 20).With<exSpriteAnimation> ();
-		Width (placa, 408);
+		placa.Width (408);
 		foreach (string weapon in new[] { "M1911", "Katana", "AK47", "MP5", "Sniper", "Shotgun" })
 			Build.Obj (weapon, placa.transform, 0, 40).With<exSpriteAnimation> ();
 		Build.Text ("Name", placa.transform, 0, -60);
@@ -61,7 +57,7 @@ public static class CampaignLevels {
 		Build.Button ("Next", content, 430, 20, 100, 100);
 		foreach (string b in new[] { "Back", "Play" }) {
 			GameObject button = Build.Button (b + "Button", content, b == "Back" ? -437 : 437, -250, 150, 60);
-			Width (button, 150);
+			button.Width (150);
 			Build.Text (b + "Text", button.transform);
 		}
 		cam.Sounds (3, 0);
@@ -111,19 +107,9 @@ public static class CampaignLevels {
 		Build.Obj ("Facebook", content, 0, -110, -1);
 		Build.Obj ("Twitter", content, 330, -110, -1);
 		GameObject back = Build.Button ("Back", content, -437, -250, 150, 60);
-		Width (back, 150);
+		back.Width (150);
 		Build.Text ("BackText", back.transform);
 		cam.Sounds (3, 0);
-		cam.AddComponent<SurvivalCam> ().socialFacebook = FacebookPopup ();
-	}
-
-	// The popup SurvivalCam opens over the sniper plate: it grows from a tenth in front of the plates.
-	static GameObject FacebookPopup () {
-		GameObject popup = Build.Obj ("SocialFacebook", null, 0, 0, -5);
-		popup.transform.localScale = new Vector3 (0.1f, 0.1f, 1);
-		Build.Obj ("Placa", popup.transform).With<exSpriteAnimation> ();
-		Build.Button ("AppPlaca", popup.transform, -120, -60, 200, 80);
-		Build.Button ("BrowserPlaca", popup.transform, 120, -60, 200, 80);
-		return Build.Prefab (popup).With<SocialFacebook> ();
+		cam.AddComponent<SurvivalCam> ().socialFacebook = MenuLevels.Popup ("SocialFacebook").With<SocialFacebook> ();
 	}
 }

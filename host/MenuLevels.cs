@@ -48,7 +48,7 @@ public static class MenuLevels {
 	}
 
 	// A social popup in front of the menu, growing from a tenth: the plate, its app (or Rate) and browser (or Later) buttons.
-	static GameObject Popup (string name) {
+	public static GameObject Popup (string name) {
 		GameObject popup = Build.Obj (name, null, 0, 0, -5);
 		popup.transform.localScale = new Vector3 (0.1f, 0.1f, 1);
 		Build.Obj ("Placa", popup.transform).With<exSpriteAnimation> ();
@@ -72,8 +72,7 @@ public static class MenuLevels {
 		for (int i = 0; i < 3; i++)
 			Build.Obj ("Selector", Build.Obj (bars [i], content, 300, 70 - 80 * i).Box (400, 40).transform);
 		foreach (string b in new[] { "Back", "Save" }) {
-			GameObject button = Build.Button (b, content, b == "Back" ? -400 : 400, -230, 150, 60).With<exSprite> ();
-			button.GetComponent<exSprite> ().width = 150;
+			GameObject button = Build.Button (b, content, b == "Back" ? -400 : 400, -230, 150, 60).Width (150);
 			Build.Text (b + "Text", button.transform);
 		}
 	}

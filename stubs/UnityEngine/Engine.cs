@@ -68,18 +68,14 @@ namespace UnityEngine {
 					yield return d;
 		}
 
-		/// <summary>Loads a level at once (the host's first level).</summary>
+		/// <summary>Loads a registered level at once (the host's first level; Application.LoadLevel checks the others).</summary>
 		public static void LoadLevelNow (string name) {
-			Action builder;
-			if (!levels.TryGetValue (name, out builder)) {
-				log ("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
-				return;
-			}
-			foreach (GameObject go in objects.ToArray ())
+			Action builder = levels [name];
+			foreach (GameObject go in objects) {
 				go.destroyed = true;
-			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
 					c.destroyed = true;
+			}
 			objects.Clear (); coroutines.Clear (); destroyQueue.Clear (); contacts.Clear ();
 			Physics.ignored.Clear ();
 			Application.loadedLevelName = name;
@@ -90,7 +86,6 @@ namespace UnityEngine {
 		/// <summary>Runs one frame of Time.deltaTime seconds.</summary>
 		public static void Step () {
 			Time.Advance ();
-			Input.BeginFrame ();
 			fixedTime += Time.deltaTime;
 			// Start comes before a script's first FixedUpdate and physics message, as in the engine.
 			Action start = () => ForEachBehaviour (b => {

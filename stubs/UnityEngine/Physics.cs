@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine {
 
-	public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
+	public enum ForceMode { Force, Impulse }
 
 	public struct RaycastHit {
 		public Vector3 point;
@@ -31,8 +31,8 @@ namespace UnityEngine {
 		public bool isKinematic;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public void MovePosition (Vector3 p) { transform.position = p; }
-		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
 		// The stand-in has no dynamics: a force moves nothing.
+		public void AddForce (Vector3 force) { }
 		public void AddForce (Vector3 force, ForceMode mode) { }
 	}
 
@@ -154,8 +154,7 @@ namespace UnityEngine {
 			int[] others = Enumerable.Range (0, 3).Where (i => i != direction).ToArray ();
 			r = radius * MaxScale (others);
 			float half = Math.Max (0, height * MaxScale (direction) / 2 - r);
-			Vector3 axis = Vector3.zero;
-			axis = direction == 0 ? transform.right : direction == 1 ? transform.up : transform.forward;
+			Vector3 axis = direction == 0 ? transform.right : direction == 1 ? transform.up : transform.forward;
 			Vector3 c = transform.TransformPoint (center);
 			a = c - axis * half;
 			b = c + axis * half;

@@ -209,8 +209,8 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		/// <summary>The folder that holds the Resources placeholders; the host may point it elsewhere.</summary>
-		public static string folder = Path.Combine (AppContext.BaseDirectory, "Resources");
+		// The folder beside the program that holds the Resources placeholders.
+		static readonly string folder = Path.Combine (AppContext.BaseDirectory, "Resources");
 
 		// A texture named after a file found under Resources/, else null.
 		public static Object Load (string path) {

@@ -57,7 +57,6 @@ namespace UnityEngine {
 			keys.Clear (); axes.Clear (); touchList = new Touch[0];
 			mousePosition = Vector3.zero;
 		}
-		internal static void BeginFrame () { }
 		internal static void EndFrame () {
 			down = new bool[3]; up = new bool[3];
 			keys.Clear ();
