@@ -83,7 +83,7 @@ public static class Host {
 				break;
 			}
 			case "touch": {
-				Vector2 at = ScreenPoint (w [1]);
+				Vector2 at = ScreenPoint (w [1]) + (w.Length > 4 ? new Vector3 (Number (w [3]), Number (w [4]), 0) : Vector3.zero);
 				float seconds = w.Length > 2 ? Number (w [2]) : 0;
 				Input.SetTouches (new Touch { position = at, phase = TouchPhase.Began });
 				Engine.Step ();

@@ -133,15 +133,14 @@ public class Estats : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Accumulates X and Z movement since the last footstep and plays one once the sum passes ±1.
-	/// Opposite X and Z movement cancels out in the sum.
+	/// Accumulates X and Z movement since the last footstep and plays one once it is more than 1 long.
 	/// </summary>
 	void soundWalk(){
 		Vector3 aux = transform.position;
 		if (!referencia.Equals (aux)) {
 			diferencia.x+=referencia.x-aux.x;
 			diferencia.z+=referencia.z-aux.z;
-			if(diferencia.x+diferencia.z>1 || diferencia.x+diferencia.z<-1){
+			if(diferencia.magnitude>1){
 				if(!andar.isPlaying){
 					andar.Play ();
 				}

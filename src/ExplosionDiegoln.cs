@@ -46,8 +46,8 @@ public class ExplosionDiegoln : MonoBehaviour
         {
             explosion = true;
             GameObject first = Instantiate(explosion1) as GameObject;
-            GameObject second = Instantiate(explosion1) as GameObject;
-            GameObject third = Instantiate(explosion1) as GameObject;
+            GameObject second = Instantiate(explosion2) as GameObject;
+            GameObject third = Instantiate(explosion3) as GameObject;
 
             first.transform.parent = GameObject.Find("Player").transform;
             second.transform.parent = GameObject.Find("Player").transform;

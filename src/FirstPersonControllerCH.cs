@@ -84,10 +84,9 @@ public class FirstPersonControllerCH : MonoBehaviour
 		}
 		
 		
-		// Both MovePosition calls read the same rigidbody position, so the second may replace the
-		// first in that step.
-		rigidbody.MovePosition(rigidbody.position + Camera.main.transform.right * speed2 * Time.deltaTime);
-		rigidbody.MovePosition(rigidbody.position + Camera.main.transform.forward * speed * Time.deltaTime);
+		// One MovePosition for both axes: a second call in the same step would replace the first.
+		rigidbody.MovePosition(rigidbody.position + Camera.main.transform.right * speed2 * Time.deltaTime
+			+ Camera.main.transform.forward * speed * Time.deltaTime);
 		
 	}
 }

@@ -44,11 +44,9 @@ public class LeftJostick : MonoBehaviour
 					Input.GetTouch(0).phase == TouchPhase.Moved ) 
 				     && guiTexture.HitTest(Input.GetTouch(0).position)))) {
 
-				// The centre is taken as (x+width)/2, which matches the real centre only when the
-				// rect starts at the origin. Speed is proportional to the distance from that
-				// point.
-				diferenceX = Input.GetTouch(0).position.x-((rect.x+rect.width)/2);
-				diferenceY = Input.GetTouch(0).position.y-((rect.y+rect.height)/2);
+				// Speed is proportional to the distance from the centre of the pad.
+				diferenceX = Input.GetTouch(0).position.x-(rect.x+rect.width/2);
+				diferenceY = Input.GetTouch(0).position.y-(rect.y+rect.height/2);
 				
 				if ( diferenceY > 0){
 					speed = diferenceY*realSpeed * Time.deltaTime;

@@ -35,8 +35,7 @@ public class Mira : MonoBehaviour {
       new Vector3(Screen.width / 2, Screen.height / 2, 0.0F)
     );
 
-    // On a miss within 100 units the colour is left unchanged, so it keeps whatever the last hit
-    // set.
+    // A miss within 100 units turns it white, as any other target does.
     if (Physics.Raycast(this.ray, out hit, 100f)) {
       if (this.hit.collider.gameObject.tag == "zombie" ||
           this.hit.collider.gameObject.tag == "cabeza") {
@@ -44,6 +43,8 @@ public class Mira : MonoBehaviour {
       } else {
         gameObject.guiTexture.color = Color.white;
       }
+    } else {
+      gameObject.guiTexture.color = Color.white;
     }
   }
 

@@ -16,9 +16,8 @@ public class MouseLookCH : MonoBehaviour {
     if (Physics.Raycast(ray, out hit, 100.0f)) {
       this.lookTarget = hit.point;
     }
-    // Uses hit.point directly, so on a miss the target comes from a default hit rather than
-    // lookTarget.
-    Vector3 targetDir = hit.point - transform.position;
+    // On a miss the last target under the mouse is kept.
+    Vector3 targetDir = this.lookTarget - transform.position;
     Quaternion targetRotation = Quaternion.LookRotation(targetDir);
     float step = turnSpeed * Time.deltaTime;
     transform.rotation = Quaternion.RotateTowards(transform.rotation, targetRotation, step);

@@ -18,11 +18,11 @@ public class OilBarrel : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The flag is cleared before the coroutine starts, so each hit starts the explosion only
-		// once.
+		// The first hit starts the explosion; this component then stops, so later hits start no other.
 		if (alcanzado) {
 			alcanzado=false;
 			StartCoroutine("petada");
+			enabled=false;
 		}
 	}
 

@@ -13,12 +13,12 @@ public class RightTouchPad : MonoBehaviour {
         
 		//Crea la textura de tocar con un ancho = mitad de la pantalla y alto = parte de arriba
 		float width = Screen.width / 2;
-		// Covers the right half of the screen, two thirds high. For example, 1024x768 gives x 512,
-		// y 512, size 512x512.
+		// Covers the top two thirds of the right half of the screen. For example, 1024x768 gives
+		// x 512, y 256, size 512x512.
 		float height = Screen.height / 1.5f;
         
 		float x = width;
-		float y = height;
+		float y = Screen.height - height;
         
 		texture.pixelInset = new Rect(x,y,width,height);
         

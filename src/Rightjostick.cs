@@ -32,13 +32,11 @@ public class Rightjostick : MonoBehaviour {
       // is (1280, 720).
       diferenceX = (Input.GetTouch(0).position.x - Screen.width/1.5f);
       diferenceY = (Input.GetTouch(0).position.y - Screen.height/1.5f);
-      // Writes raw quaternion components with z and w forced to zero rather than composing
-      // rotations.
-      player.rotation = new Quaternion(player.rotation.x +
-                                       (diferenceY*(Time.deltaTime)),
-                                       player.rotation.y +
-                                       (diferenceX*(Time.deltaTime)),
-                                       0, 0);
+      // Turns about the world's up axis by the horizontal offset and about the player's own
+      // right axis by the vertical one, in degrees per second.
+      player.rotation = Quaternion.Euler(0, diferenceX*(Time.deltaTime), 0) *
+                        player.rotation *
+                        Quaternion.Euler(diferenceY*(Time.deltaTime), 0, 0);
     }
   }
 

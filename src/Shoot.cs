@@ -183,8 +183,10 @@ public class Shoot : MonoBehaviour {
 					}
 				}
 			}
-			// Runs every frame even without input, so the fire cooldown keeps counting down.
+			// Runs every frame even without input, so the fire cooldown and the empty-click delay
+			// keep counting down.
 			CountTimeShoot ();
+			retraso += Time.deltaTime;
 			if (flag_recargar) {
 					TiempoRecarga ();
 			}
@@ -238,10 +240,12 @@ public class Shoot : MonoBehaviour {
 	
 	private void MakeShoot(){	
 		if (isShootActive) {	
-			// A round is spent even if the raycast hits nothing, but then isShootActive stays true
-			// and no cooldown starts.
-			bullets--;			
-			bulletsInformer.SendMessage("lessBullet");
+			// A round (none for the katana) is spent even if the raycast hits nothing, but then
+			// isShootActive stays true and no cooldown starts.
+			if (!selectedWeapon.Equals ("KATANA")) {
+				bullets--;			
+				bulletsInformer.SendMessage("lessBullet");
+			}
 			NormalRayCast();
 			if (selectedWeapon.Equals ("SHOTGUN")) {
 				RayCastShotGun ();
@@ -485,9 +489,8 @@ public class Shoot : MonoBehaviour {
 		}
 	}
 	private void notBulletsSound(){
-		// Grows only on frames when an empty shot is tried, so the click repeats about every 0.2s
-		// while the trigger is held.
-		retraso += Time.deltaTime;
+		// retraso grows every frame, so the click plays at once and repeats about every 0.2s while
+		// the trigger is held.
 		switch(PlayerData.getSelectedWeapon()){
 		case "PISTOLA":
 			if(retraso > retrasoPistola){

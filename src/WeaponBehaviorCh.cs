@@ -23,7 +23,7 @@ public class WeaponBehaviorCh : MonoBehaviour {
 	/// </summary>
 	IEnumerator CheckGround () {
 		RaycastHit hit;
-		if (Physics.Raycast(transform.position, transform.position, out hit, 30f)) {	
+		if (Physics.Raycast(transform.position, -Vector3.up, out hit, 30f)) {	
 			lastGround = hit.collider.tag;			
 		}
 		yield return new WaitForSeconds(0.3f);

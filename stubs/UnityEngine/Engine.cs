@@ -108,6 +108,10 @@ namespace UnityEngine {
 				fixedTime -= 0.02f;
 				Time.deltaTime = Time.fixedDeltaTime; // as the engine answers inside FixedUpdate
 				ForEachBehaviour (b => Call (b, "FixedUpdate"));
+				foreach (Rigidbody r in objects.SelectMany (go => go.components.OfType<Rigidbody> ()).Where (r => r.moveTo.HasValue).ToList ()) {
+					r.position = r.moveTo.Value;
+					r.moveTo = null;
+				}
 				Contacts ();
 			}
 			Time.deltaTime = frame;

@@ -30,7 +30,9 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public bool isKinematic;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public void MovePosition (Vector3 p) { transform.position = p; }
+		// MovePosition moves the body at the next physics step; a second call before it replaces the first.
+		internal Vector3? moveTo;
+		public void MovePosition (Vector3 p) { moveTo = p; }
 		// The stand-in has no dynamics: a force moves nothing.
 		public void AddForce (Vector3 force) { }
 		public void AddForce (Vector3 force, ForceMode mode) { }
