@@ -286,6 +286,7 @@ public class IAZombieDormido : MonoBehaviour {
 	{	
 		// The damage lands 0.2 s after the attack sound starts.
 		yield return new WaitForSeconds(0.2f);
+		if(life <= 0) yield break;
 		
 		transform.LookAt(targetPlayer);
 		
@@ -338,8 +339,8 @@ public class IAZombieDormido : MonoBehaviour {
 	
 	//<summary>Función que cambia la dirección del zombie</summary>
 	private void ChagueDirectionRandom(){
-		// With || this holds unless the zombie is both following and attacking.
-		if(!isFollowingPlayer || !isAttacking){
+		// The timer runs only while the zombie wanders, neither following, attacking nor turning.
+		if(!isFollowingPlayer && !isAttacking && !isCollision){
 			elapsedTime += Time.deltaTime;
 			
 			if(elapsedTime > timeToChange){
@@ -382,7 +383,7 @@ public class IAZombieDormido : MonoBehaviour {
 						
 						Attack();
 					}
-				}else if(distance < distanciaVisionPlayer && distance > 3){
+				}else if(distance < distanciaVisionPlayer && distance > 3 && hit.collider.tag =="Player"){
 					isAttacking = false;
 					isFollowingPlayer = true;
 					isWalking = false;
@@ -526,6 +527,8 @@ public class IAZombieDormido : MonoBehaviour {
 
 	/*funcion para obtener daño*/
 	public void QuitLife(float quitLife){
+		// A dead zombie takes no more hits.
+		if(life <= 0) return;
 		/*Animaciones*/
 		if(!flag_awake){
 			// Damage wakes the zombie regardless of distance.

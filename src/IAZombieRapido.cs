@@ -272,6 +272,7 @@ public class IAZombieRapido : MonoBehaviour
 	IEnumerator visualAttack()
 	{
 		yield return new WaitForSeconds(0.2f);
+		if(life <= 0) yield break;
 		
 		transform.LookAt(targetPlayer);
 		
@@ -335,12 +336,11 @@ public class IAZombieRapido : MonoBehaviour
 	}
 		
 	/// <summary>
-	/// Both this method and RotateZombie advance elapsedTime, so the time runs faster while both
-	/// are active.
+	/// Advances elapsedTime only while the zombie wanders, so that RotateZombie alone times a turn.
 	/// </summary>
 	private void ChagueDirectionRandom()
 	{	
-		if(!isFollowingPlayer || !isAttacking)
+		if(!isFollowingPlayer && !isAttacking && !isCollision)
 		{
 			elapsedTime += Time.deltaTime;
 			
@@ -398,7 +398,7 @@ public class IAZombieRapido : MonoBehaviour
 					  isAttacking = true;            					
 					  Attack();										
                   }
-			      else if(distance < distanciaVisionPlayer && distance > 3)
+			      else if(distance < distanciaVisionPlayer && distance > 3 && hit.collider.tag == "Player")
                   {
 					  animation.Play("Run_1", PlayMode.StopAll);
 					  
@@ -565,6 +565,9 @@ public class IAZombieRapido : MonoBehaviour
 	
     public void QuitLife(float quitLife)
 	{	
+		// A dead zombie takes no more hits.
+		if(life <= 0) return;
+		
 		// Every hit on a zombie that is not selected is reported to the controller, even during
 		// the hit reaction.
 		life -= quitLife;

@@ -294,6 +294,7 @@ public class IAZombieComiendo : MonoBehaviour {
 	{	
 		// The delay lets attackSound start before the damage lands.
 		yield return new WaitForSeconds(0.2f);
+		if(life <= 0) yield break;
 		
 		transform.LookAt(targetPlayer);
 		
@@ -347,9 +348,8 @@ public class IAZombieComiendo : MonoBehaviour {
 	
 	//<summary>Función que cambia la dirección del zombie</summary>
 	private void ChagueDirectionRandom(){
-		// Using || makes this true unless the zombie is both following and attacking, so the timer
-		// almost always runs.
-		if(!isFollowingPlayer || !isAttacking){
+		// The timer runs only while the zombie wanders, neither following, attacking nor turning.
+		if(!isFollowingPlayer && !isAttacking && !isCollision){
 			elapsedTime += Time.deltaTime;
 			
 			if(elapsedTime > timeToChange){
@@ -381,8 +381,8 @@ public class IAZombieComiendo : MonoBehaviour {
 			
 			RaycastHit hit;
 			
-			// The ray may hit any collider first. Distance is measured to the first hit, so an
-			// obstacle can make the player look near or out of sight.
+			// The ray may hit any collider first. Distance is measured to the first hit, so only a
+			// hit on the player shows it near, and an obstacle can hide it.
 			if(Physics.Raycast(transform.position, direction,out hit,100)){
 				
 				distance = hit.distance;
@@ -397,7 +397,7 @@ public class IAZombieComiendo : MonoBehaviour {
 						
 						Attack();
 					}
-				}else if(distance < distanciaVisionPlayer && distance > 3){
+				}else if(distance < distanciaVisionPlayer && distance > 3 && hit.collider.tag =="Player"){
 					isAttacking = false;
 					isFollowingPlayer = true;
 					isWalking = false;
@@ -547,13 +547,14 @@ public class IAZombieComiendo : MonoBehaviour {
 
 	/*funcion para obtener daño*/
 	public void QuitLife(float quitLife){
+		// A dead zombie takes no more hits.
+		if(life <= 0) return;
 		/*Animaciones*/
 		if(!flag_awake){
 			// Any damage wakes the zombie, even from outside its vision range.
 			aWake();
 		}
 		
-		// Damage is applied even after death, so life can drop far below zero.
 		life -= quitLife;
 		
 		if(!lookIfIsSelected()){
