@@ -48,7 +48,9 @@ public class Bullets : MonoBehaviour {
 	void efectoEscalado() {
 		if (increase) {
 			// The pulse grows 2 points per frame to reference+6, then shrinks back to the
-			// reference. increase and decrease act as one small state machine.
+			// reference. increase and decrease act as one small state machine: a new pulse
+			// ends a shrinking one.
+			decrease = false;
 			if (text.fontSize < fontSizeReference+6) {
 				text.fontSize+= 2;
 			} else {

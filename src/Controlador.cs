@@ -20,6 +20,7 @@ public class Controlador : MonoBehaviour {
 
 
 	private bool flagMisionCumplida;
+	private bool flagMisionFallida;
 	private GameObject mira;
 	private AudioSource sMisionCumplida;
 	private GUIText bullets;
@@ -52,7 +53,7 @@ public class Controlador : MonoBehaviour {
 				//sonido menu
 				GameObject.Find ("Main Camera").GetComponents<AudioSource> () [1].Play ();
 
-				Instantiate (pauseMenu, new Vector3 (0, 0, 0), new Quaternion (0, 0, 0, 0));
+				Instantiate (pauseMenu, new Vector3 (0, 0, 0), Quaternion.identity);
 				PauseMode.enabled = true;
 				deshabilitarPlayerScripts ();
 			}
@@ -163,6 +164,9 @@ public class Controlador : MonoBehaviour {
 	}
 
 	IEnumerator mostrarMisionFallida(){
+		// Death and running out of ammo can both end the level; the failure is shown once.
+		if (flagMisionFallida) yield break;
+		flagMisionFallida = true;
 		// A zero wait still defers the rest to the next frame.
 		yield return new WaitForSeconds (0);
 		Instantiate (muerteDifuminada);

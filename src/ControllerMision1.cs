@@ -18,6 +18,7 @@ public class ControllerMision1 : MonoBehaviour
 	public int chargers				= 14;
 
 	private bool ocultado			= false;
+	private bool fallida			= false;
 	private float lastHeadShot  	= 0;
 
 	// Use this for initialization
@@ -37,7 +38,7 @@ public class ControllerMision1 : MonoBehaviour
 				// Main Camera needs at least two AudioSources here and three for the result sound:
 				// index 1 is pause and index 2 is the result.
 				GameObject.Find ("Main Camera").GetComponents<AudioSource> () [1].Play ();
-				GameObject.Instantiate (pauseMenu, new Vector3 (0, 0, 0), new Quaternion (0, 0, 0, 0));
+				GameObject.Instantiate (pauseMenu, new Vector3 (0, 0, 0), Quaternion.identity);
 				PauseMode.enabled = true;
 				deshabilitarPlayerScripts ();
 			}
@@ -225,6 +226,10 @@ public class ControllerMision1 : MonoBehaviour
 
 	private IEnumerator mostrarMisionFallida ()
 	{
+		// Death and running out of ammo can both end the mission; the failure is shown once.
+		if (fallida)
+			yield break;
+		fallida = true;
 		GameObject.Instantiate (ocultador);
 		yield return new WaitForSeconds (0.5f);
 		GameObject.Find ("Main Camera").GetComponents<AudioSource> () [2].Play ();

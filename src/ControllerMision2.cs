@@ -42,7 +42,7 @@ public class ControllerMision2 : MonoBehaviour
 		if (PauseMode.enabled == false) {
 			if (Input.GetKeyDown (KeyCode.Escape)) {
 				GameObject.Find ("Main Camera").GetComponents<AudioSource> () [1].Play ();
-				GameObject.Instantiate (pauseMenu, new Vector3 (0, 0, 0), new Quaternion (0, 0, 0, 0));
+				GameObject.Instantiate (pauseMenu, new Vector3 (0, 0, 0), Quaternion.identity);
 				PauseMode.enabled = true;
 				deshabilitarPlayerScripts ();
 			}

@@ -28,7 +28,7 @@ public class ControllerMision4 : MonoBehaviour {
 	void Update () {
 		if (!AssemblyCSharp.PauseMode.enabled && Input.GetKeyDown (KeyCode.Escape)) {	
 			GameObject.Find("Main Camera").GetComponents<AudioSource>()[1].Play();
-			Object.Instantiate(pauseMenu,new Vector3(0,0,0),new Quaternion(0,0,0,0));
+			Object.Instantiate(pauseMenu,new Vector3(0,0,0),Quaternion.identity);
 			AssemblyCSharp.PauseMode.enabled=true;
 			deshabilitarPlayerScripts();
 				}

@@ -18,6 +18,7 @@ public class ControllerMision5 : MonoBehaviour {
     public int chargers = 7;
 
     private bool ocultado = false;
+    private bool fallida = false;
     public int headShots = 0;
     public int zombiesKilled = 0;
     private float lastHeadShot = 0;
@@ -43,7 +44,7 @@ public class ControllerMision5 : MonoBehaviour {
             // Index 1 of the camera's AudioSources is the pause sound, so the order of those
             // components on the camera matters.
             GameObject.Find("Main Camera").GetComponents<AudioSource>()[1].Play();
-            Instantiate(pauseMenu, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+            Instantiate(pauseMenu, new Vector3(0, 0, 0), Quaternion.identity);
             PauseMode.enabled = true;
             deshabilitarPlayerScripts();
         }
@@ -226,6 +227,9 @@ public class ControllerMision5 : MonoBehaviour {
     }     
 
     private IEnumerator mostrarMisionFallida() {
+        // Death and running out of ammo can both end the mission; the failure is shown once.
+        if (fallida) yield break;
+        fallida = true;
         yield return new WaitForSeconds(0);
         Instantiate(ocultador);
         GameObject.Find("Main Camera").GetComponents<AudioSource>()[2].Play();

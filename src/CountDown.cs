@@ -63,8 +63,9 @@ public class CountDown : MonoBehaviour {
 	
 	void Update () {
         if (!PauseMode.enabled) {
-			// A pause was recorded, so the tick sound paused during it resumes.
-			if (getTimePause) {
+			// A pause was recorded, so the tick sound paused during it resumes, unless the
+			// explosion already stopped it or the timer has ended.
+			if (getTimePause && !entrada && !final) {
 				if (!changedAudio) {
 					countLitle.Play();
 				} else {

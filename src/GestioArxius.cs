@@ -9,9 +9,8 @@ public class GestioArxius : MonoBehaviour {
 		try{
 			string path = pathForDocumentsFile( filename );
 			
-			// OpenOrCreate does not truncate, so a shorter write leaves old text at the end of the
-			// file.
-			FileStream   file = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write);
+			// Create empties an existing file first, so a shorter write leaves no old text behind.
+			FileStream   file = new FileStream(path, FileMode.Create, FileAccess.Write);
 			StreamWriter sw = new StreamWriter(file);
 			
 			for(int i=0;i<str.Length;i++){
@@ -76,12 +75,15 @@ public class GestioArxius : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// line is zero-based and is only replaced if the file has that many lines; if the file is
-	/// missing, all 30 null entries are written.
+	/// line is zero-based and is only replaced if the file has that many lines; a missing file is
+	/// first created with the defaults.
 	/// </summary>
 	public static void ReplaceLine(string replace, int line,string filename){
 		string[] str = new string[30];
 		string path = pathForDocumentsFile( filename );		
+		if(!File.Exists(path)){
+			CreateFile(filename);
+		}
 		if(File.Exists(path)){
 			FileStream file = new FileStream( path, FileMode.Open, FileAccess.ReadWrite);
 			StreamReader sr = new StreamReader( file);		

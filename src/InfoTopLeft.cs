@@ -16,8 +16,8 @@ public class InfoTopLeft : MonoBehaviour {
 		float widthInit = texture.pixelInset.width * (Screen.width / 1024.0f);
 		
 		float xInit = 5;
-		// Top-aligned with a 5-pixel margin, using the texture's own scaled height.
-		float yInit = Screen.height - texture.pixelInset.height * (Screen.height / 572.0f) - 5;
+		// Top-aligned with a 5-pixel margin, using the height applied above.
+		float yInit = Screen.height - heightInit - 5;
 
 		texture.pixelInset = new Rect (xInit, yInit, widthInit, heightInit);
 	}

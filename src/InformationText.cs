@@ -15,9 +15,9 @@ public class InformationText : MonoBehaviour {
 	}
 
 	void adaptarTexto() {
-		// The height ratio is added to half the width ratio instead of averaged with it. At
-		// 1024x572 this gives 1.5 times the base size.
-		int fontSize = (int) (text.fontSize * (Screen.height / 572.0f + Screen.width/1024.0f/2.0f));
+		// The font scales by the average of the height and width ratios, so at 1024x572 it keeps
+		// its base size.
+		int fontSize = (int) (text.fontSize * ((Screen.height / 572.0f + Screen.width/1024.0f)/2.0f));
 		float x = Screen.width/2;
 		float y = Screen.height/2 - text.fontSize/1.5f;
 		text.fontSize = fontSize;

@@ -25,7 +25,7 @@ public class PauseButton : MonoBehaviour {
 
 				// Dims the button while pressed; the mouse-up branch restores full alpha.
 				guiTexture.color = new Color(guiTexture.color.r,guiTexture.color.g,guiTexture.color.b,0.2f);
-				Instantiate(pauseMenu,new Vector3(0,0,0),new Quaternion(0,0,0,0));
+				Instantiate(pauseMenu,new Vector3(0,0,0),Quaternion.identity);
 				PauseMode.enabled = true;
 				deshabilitarPlayerScripts();
 			}

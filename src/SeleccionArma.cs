@@ -505,9 +505,10 @@ public class SeleccionArma : MonoBehaviour {
 	}
 	
 	private void setSelectedWeapon(){
-		// Play only advances when the weapon under the plate is unlocked. Otherwise the click
-		// sound plays and the screen stays put.
-		if(isUnlocked()){
+		// Play only advances when the weapon under the plate is unlocked and no slide is running
+		// (actualIndex already names the next weapon then). Otherwise the click sound plays and
+		// the screen stays put.
+		if(isUnlocked() && !movingNext && !movingPrev){
 			GameObject.Find("PlayButton").GetComponent<exSpriteAnimation>().SetFrame("Play",1);
 			// These saved identifiers are not the same as the weaponsOrder keys; for example,
 			// index 0 is saved as "PISTOLA" and not as "m1911".

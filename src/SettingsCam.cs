@@ -318,7 +318,7 @@ public class SettingsCam : MonoBehaviour {
 		case 2:
 			backText.text = "IDETRO";
 			saveText.text = "SALVA";
-			title.text = "Campaign Mode";
+			title.text = "Regolazioni";
 			titles[0].text = "Idioma";
 			titles[1].text = "Suono D'ambiente";
 			titles[2].text = "Effetti Sonori";

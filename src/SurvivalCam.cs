@@ -340,7 +340,7 @@ public class SurvivalCam : MonoBehaviour {
 					break;
 				case 2:
 					titles[3].text="MP5";
-					descriptions[3].text="Tormenta de balas";
+					descriptions[3].text="Tempesta dei richiami";
 					break;
 			}
 		}else{
@@ -544,7 +544,6 @@ public class SurvivalCam : MonoBehaviour {
 					sMadera.Play();
 					MainMenuCam.ambientTime=sAmbient.time;
 					GameObject.Find("Back").GetComponent<exSpriteAnimation>().SetFrame("Atras",1);
-					MainMenuCam.ambientTime=ambientTime;
 					Application.LoadLevel("MainMenu");
 				}
 			}
