@@ -100,6 +100,10 @@ public class GameTests {
 		Assert.NotNull (Go ("ZombieComiendo/Llama(Clone)"));
 		s.Run ("wait 2.1");
 		Assert.True (Life (Go ("ZombieComiendo")) < 5);
+		// A second hit before the blast starts no other.
+		s = Play ("Mision1", "AK47");
+		s.Run ("look oil_barrel", "tap oil_barrel", "wait 0.2", "tap oil_barrel", "wait 0.5");
+		Assert.Single (Engine.ActiveObjects (), g => g.name == "Explosion(Clone)");
 		// The katana reaches 5 units, and takes 3.
 		s = Play ("Mision1", "KATANA");
 		s.Run ("look Zombie1", "tap Zombie1");
@@ -107,6 +111,10 @@ public class GameTests {
 		Assert.Equal ("-", s.Shown ("Bullets"));
 		s.Run ("look Zombie1/Cabeza", "tap Zombie1/Cabeza", "axis 0 1 1.6", "wait 3", "look Zombie1", "tap Zombie1");
 		Assert.Equal (2, Life (Go ("Zombie1")));
+		// A shot while the counter still pulses for the first magazine: the pulse settles back.
+		s = new Session (() => { PlayerData.setSelectedWeapon ("PISTOLA"); Estats.life = 10; }).Run ("load Mision1", "wait 0.02", "look Pared", "tap Pared", "wait 1");
+		Assert.Equal ("14", s.Shown ("Bullets"));
+		Assert.Equal (20, Go ("Bullets").guiText.fontSize);
 		// The shotgun's seven pellets hit too.
 		s = Play ("Mision1", "SHOTGUN");
 		s.Run ("look Zombie1", "tap Zombie1");
@@ -162,18 +170,31 @@ public class GameTests {
 		Assert.NotEqual (y, model.localPosition.y);
 		s.Run ("axis 1 0 0.3");
 		Assert.True (player.position.x > 2.5f);
-		// The player turns toward the point under the mouse, 20 degrees a second.
+		// Both axes at once move both ways.
+		Vector3 at = player.position;
+		s.Run ("axis 1 1 0.3");
+		Assert.True (player.position.x - at.x > 2.5f && player.position.z - at.z > 2.5f);
+		// The player turns toward the point under the mouse, 20 degrees a second, and keeps that point as its target
+		// once nothing is under the mouse (the hall taken away).
 		Quaternion before = player.rotation;
 		s.Run ("tap ZombieDormido", "wait 1");
 		Assert.InRange (Quaternion.Angle (before, player.rotation), 20, 21);
-		// On Android the left pad moves and the right pad turns.
+		RaycastHit under;
+		Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out under, 100);
+		Go ("Mundo").SetActive (false);
+		s.Run ("wait 3");
+		Assert.True (Vector3.Dot (player.forward, (under.point - player.position).normalized) > 0.99f);
+		// On Android the left pad moves by the finger's offset from its centre, and the right pad turns.
 		s = Play ("Mision1", args: "--android");
-		Vector3 at = player.position;
+		player = Go ("Player").transform;
+		at = player.position;
 		s.Run ("touch LeftTouchPad 0.5");
-		Assert.True ((Go ("Player").transform.position - Vector3.up - at).magnitude > 1);
-		before = Go ("Player").transform.rotation;
+		Assert.True ((player.position - at).magnitude < 0.01f);
+		s.Run ("touch LeftTouchPad 0.5 0 40");
+		Assert.True (player.position.z - at.z > 1);
+		before = player.rotation;
 		s.Run ("touch RightTouchPad 0.2");
-		Assert.NotEqual (before, Go ("Player").transform.rotation);
+		Assert.InRange (Quaternion.Angle (before, player.rotation), 5, 45);
 		NoExceptions (s);
 	}
 
@@ -201,6 +222,18 @@ public class GameTests {
 		Assert.True (Assert.Single (Engine.ActiveObjects (), g => g.name == "ocultador(Clone)").guiTexture.color.a > 0.5f);
 		Assert.Equal ("CampaignMode", s.Run ("wait 0.5").Level);
 		Assert.Equal (0, PlayerData.getMisionStars (1));
+		// A zombie killed as its bite starts (its attack sound) bites no more: a running one, and the lying and the eating
+		// ones once up.
+		foreach (var (name, walk) in new[] { ("Zombie1", 1.6f), ("ZombieDormido", 2f), ("ZombieComiendo", 2f) }) {
+			s = Play ("Mision1", "SNIPER").Run ("look " + name + "/Cabeza", "axis 0 1 " + walk);
+			GameObject z = Go (name);
+			for (int i = 0; i < 600 && !Engine.ActiveObjects ().Any (g => g.name == "One shot audio" && g.GetComponent<AudioSource> ().clip.name == "ataque"
+					&& (g.transform.position - z.transform.position).magnitude < 0.1f); i++)
+				s.Run ("wait 0");
+			s.Run ("look " + name + "/Cabeza", "tap " + name + "/Cabeza", "wait 0.5");
+			Assert.Equal (10, Estats.life);
+			Assert.Equal ("Dead_1_Falling_front", z.animation.playing);
+		}
 	}
 
 	[Fact]
@@ -223,6 +256,27 @@ public class GameTests {
 		Assert.Equal ("Run_1", Go ("Zombie2").animation.playing);
 		s = Play ("Mision1").Run ("look ZombieComiendo/Cabeza", "axis 0 1 1.3", "wait 1.1");
 		Assert.Equal ("Stand_up_from_crawling_or_ff", Go ("ZombieComiendo").animation.playing);
+		// Out of sight, none wakes or runs for what stands between: the barrel before a player beyond the eating
+		// zombie's sight, or a zombie before a farther one.
+		s = Play ("Mision1").Run ("axis 0 1 1.45", "wait 1.1");
+		Assert.NotEqual ("Stand_up_from_crawling_or_ff", Go ("ZombieComiendo").animation.playing);
+		s = Play ("Mision2");
+		for (int i = 0; i < 16; i++) {
+			s.Run ("wait 0.5");
+			Assert.DoesNotContain (Zombies (), z => z.animation.playing == "Run_1");
+		}
+		// Once the burning zombie is dead, the flame hurts it no more, and no more hits are reported.
+		s = Play ("Mision1").Run ("look oil_barrel", "tap oil_barrel");
+		for (int i = 0; i < 10 && Life (Go ("ZombieComiendo")) > 0; i++)
+			s.Run ("wait 1");
+		int hits = s.Log.Count (l => l.Contains ("nuevoTiroZombieNoSeleccionado"));
+		s.Run ("wait 2.5");
+		Assert.Equal (hits, s.Log.Count (l => l.Contains ("nuevoTiroZombieNoSeleccionado")));
+		// Nor do shots: of a head shot's two blows that kill it and a shot more at its head, only the first is reported.
+		foreach (string name in new[] { "Zombie1", "ZombieDormido", "ZombieComiendo" }) {
+			s = Play ("Mision1", "SNIPER").Run ("look " + name + "/Cabeza", "tap " + name + "/Cabeza", "wait 1", "tap " + name + "/Cabeza");
+			Assert.Single (s.Log, l => l.Contains ("nuevoTiroZombieNoSeleccionado"));
+		}
 	}
 
 	[Fact]
@@ -268,6 +322,7 @@ public class GameTests {
 		s.Run ("wait 1.2");
 		Assert.Null (Go ("Transicion"));
 		Assert.Equal ("Asesina a todos los zombies del bunker.", s.Shown ("MisionInformer(Clone)/Text"));
+		Assert.Equal (20, Go ("MisionInformer(Clone)/Text").guiText.fontSize);
 		Assert.Equal (new Rect (212, 186, 600, 200), Go ("MisionInformer(Clone)").guiTexture.pixelInset);
 		Assert.Equal (new Rect (496, 270, 32, 32), Go ("Mira").guiTexture.pixelInset);
 		Assert.Equal (new Rect (819, 527, 200, 40), Go ("PlayerInfo").guiTexture.pixelInset);
