@@ -316,6 +316,9 @@ public class ControllerMision1 : MonoBehaviour
 	private IEnumerator mostrarMensajeNoBullets ()
 	{
 		yield return new WaitForSeconds (3f);
+		// A death in the meantime has already shown the failure.
+		if (fallida)
+			yield break;
 		GameObject.Instantiate (informador);
 		GameObject.Find ("MisionInformer(Clone)/Text").SendMessage ("setMessage", InformationMessage.setNoBulletsInformer ());
 		GameObject.Find ("Mira").guiTexture.enabled = false;

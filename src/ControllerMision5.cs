@@ -272,6 +272,8 @@ public class ControllerMision5 : MonoBehaviour {
 
     private IEnumerator mostrarMensajeNoBullets() {
         yield return new WaitForSeconds(3);
+        // A death in the meantime has already shown the failure.
+        if (fallida) yield break;
         Instantiate(informador);
         GameObject.Find("MisionInformer(Clone)/Text").SendMessage("setMessage", InformationMessage.setNoBulletsInformer());
         GameObject.Find("Mira").guiTexture.enabled = false;

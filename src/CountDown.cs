@@ -119,9 +119,8 @@ public class CountDown : MonoBehaviour {
 				tiempoPasado = Time.time - time;
             }
 
-            // The remaining time is read back from the displayed text, so the text must keep the
-            // "F2" numeric format until the timer ends.
-            float tiempoRestante = float.Parse(guiText.text) - tiempoPasado;
+            // The remaining time is kept in restante; the text only shows it, rounded to "F2".
+            float tiempoRestante = restante - tiempoPasado;
             time = Time.time;
 
             // When the time goes below zero, the final flag stops updates and the controller is

@@ -71,8 +71,8 @@ public class MisionTests {
 
 	[Theory]
 	[InlineData (9, 0, 2)]
-	[InlineData (10, 30, 2)]
-	[InlineData (9, 30, 1)]
+	[InlineData (10, 36, 2)]
+	[InlineData (9, 36, 1)]
 	public void Mision3StarsComeFromTimeLeftAndLife (int life, int late, int stars) {
 		Session s = Start ("Mision3", life).Run ("wait 2", "wait " + late);
 		WalkOut (s);
@@ -81,7 +81,7 @@ public class MisionTests {
 
 	[Fact]
 	public void Mision3CountdownStopsInPauseAndTimeOutBlowsUpAndFails () {
-		Session s = Start ("Mision3").Run ("wait 9");
+		Session s = Start ("Mision3").Run ("wait 11");
 		AudioSource longTick = GameObject.Find ("Main Camera").GetComponents<AudioSource> () [4];
 		Assert.Equal (longTick, CountDownTick ());
 		s.Run ("key Escape", "wait 5");
@@ -92,7 +92,8 @@ public class MisionTests {
 		s.Run ("tap ContinuarButton", "wait 1");
 		Assert.False (PauseMode.enabled);
 		Assert.Equal (longTick, CountDownTick ());
-		Assert.InRange (float.Parse (s.Shown ("CountDown")), paused - 1.4f, paused - 0.8f);
+		// It counts game time: the 0.8 s since the menu closed (0.2 s after the tap) take 0.8 s off.
+		Assert.InRange (float.Parse (s.Shown ("CountDown")), paused - 0.9f, paused - 0.75f);
 		for (int i = 0; i < 100 && s.Shown ("CountDown") != "0:00"; i++)
 			s.Run ("wait 0.5");
 		Transform player = GameObject.Find ("Player").transform;
