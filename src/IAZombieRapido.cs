@@ -567,7 +567,7 @@ public class IAZombieRapido : MonoBehaviour
 	{	
 		// A dead zombie takes no more hits.
 		if(life <= 0) return;
-		
+
 		// Every hit on a zombie that is not selected is reported to the controller, even during
 		// the hit reaction.
 		life -= quitLife;
