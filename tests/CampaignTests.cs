@@ -1,4 +1,4 @@
-// Jobs 5-9 (campaign list, weapon carousel, story, loading, survival menu) through the host's commands, then the rules
+// The campaign list, weapon carousel, story, loading and survival menu through the host's commands, then the rules
 // they rest on: the carousel's wrap and locked weapons, stars kept only when better, the quick-tap rule, the scroll
 // limits, and the survival plates behind progress and the social visits.
 using System;

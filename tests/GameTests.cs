@@ -1,5 +1,5 @@
-// Jobs 10, 11, 16-22 and 25 (the survival level, mission 1, shooting, aiming, moving, damage, zombies, pause, HUD,
-// small effects) through the host's commands, then the rules they rest on: the pickups' split per weapon, mission
+// The survival level, mission 1, shooting, aiming, moving, damage, zombies, pause, HUD and small effects
+// through the host's commands, then the rules they rest on: the pickups' split per weapon, mission
 // 1's stars, head shots counted at most once a second, the spawn limits and the watched tunnel, reload and cooldown,
 // the aim toggle, death handled once, and failure with no ammo left.
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 1-4 (Splash, language choice, main menu, settings) through the host's commands, then the rules they rest on:
+// Splash, language choice, main menu and settings through the host's commands, then the rules they rest on:
 // social visits counted only after more than 4 s away, the rating prompt's conditions, slider ends, Back dropping changes.
 using System;
 using System.Linq;

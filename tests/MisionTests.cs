@@ -1,4 +1,4 @@
-// Missions 2 to 5 (jobs 12 to 15) through the host, then the rules they rest on: the stars of missions 3 and 4,
+// Missions 2 to 5 through the host, then the rules they rest on: the stars of missions 3 and 4,
 // the countdown's pause and time-out, mission 4's two lives.
 using System.Linq;
 using AssemblyCSharp;

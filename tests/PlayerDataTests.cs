@@ -1,4 +1,4 @@
-// PlayerData's rules (issue 2 item 3) through its calls and SoundFactory's two kinds.
+// PlayerData's rules through its calls and SoundFactory's two kinds.
 // Each test starts on a fresh engine with empty PlayerPrefs.
 using AssemblyCSharp;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The Tutorial level's hints (job 23) through the host with --android, and GestioArxius's level file (job 24).
+// The Tutorial level's hints through the host with --android, and GestioArxius's level file.
 using System.IO;
 using System.Linq;
 using UnityEngine;
