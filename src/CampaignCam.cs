@@ -136,21 +136,21 @@ public class CampaignCam : MonoBehaviour
         int currentLang = PlayerData.getLanguage();
         
         // English
-        if (currentLang == 0)
+        if (currentLang == Variables.english)
         {
             GameObject.Find("BackText").GetComponent<TextMesh>().text = "Back";
             GameObject.Find("Titulo").GetComponent<TextMesh>().text = "Campaign Mode";
             GameObject.Find("Pack").GetComponent<exSpriteAnimation>().SetDefaultSprite();
         }
         // Castellano
-        else if (currentLang == 1)
+        else if (currentLang == Variables.spanish)
         {
             GameObject.Find("BackText").GetComponent<TextMesh>().text = "Atrás";
             GameObject.Find("Titulo").GetComponent<TextMesh>().text = "Modo Campaña";
             GameObject.Find("Pack").GetComponent<exSpriteAnimation>().SetFrame("PackMisiones", 1);
         }
         // Italiano
-        else if (currentLang == 2)
+        else if (currentLang == Variables.italian)
         {
             // Language 2 sets these labels the same way; any language other than 0 to 2 leaves the
             // scene text as it is.
@@ -243,13 +243,13 @@ public class CampaignCam : MonoBehaviour
 
         switch (language)
         {
-            case 0:
+            case Variables.english:
                 return "Blocked";
 
-            case 1:
+            case Variables.spanish:
                 return "Bloqueada";
 
-            case 2:
+            case Variables.italian:
                 return "Bloccato";
 
             default:

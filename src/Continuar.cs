@@ -57,13 +57,13 @@ public class Continuar : MonoBehaviour {
 		
 		// Any language code other than 0, 1 or 2 leaves the label text unchanged.
 		switch (PlayerData.getLanguage ()) {
-		case 0:
+		case Variables.english:
 			GameObject.Find ("ContinuarButton/Text").GetComponent<GUIText> ().text = "Continue";
 			break;
-		case 1:
+		case Variables.spanish:
 			GameObject.Find ("ContinuarButton/Text").GetComponent<GUIText> ().text = "Continuar";
 			break;
-		case 2:
+		case Variables.italian:
 			GameObject.Find ("ContinuarButton/Text").GetComponent<GUIText> ().text = "Continuare";
 			break;
 		}

@@ -265,13 +265,13 @@ public class Controlador : MonoBehaviour {
 		
 		switch (PlayerData.getLanguage ()) {
 			
-		case 0:
+		case Variables.english:
 			s = "WEAPON LOCKED";
 			break;
-		case 1:
+		case Variables.spanish:
 			s = "ARMA BLOQUEADA";
 			break;
-		case 2:
+		case Variables.italian:
 			s = "ARMA BLOCCATO";
 			break;
 		}
@@ -282,13 +282,13 @@ public class Controlador : MonoBehaviour {
 		string s = string.Empty;
 		switch (PlayerData.getLanguage ()) {
 			
-		case 0:
+		case Variables.english:
 			s = "WEAPON UNLOCKED";
 			break;
-		case 1:
+		case Variables.spanish:
 			s = "ARMA DESBLOQUEADA";
 			break;
-		case 2:
+		case Variables.italian:
 			s = "ARMA SBLOCCATA";
 			break;
 		}

@@ -253,13 +253,13 @@ public class ControllerMision1 : MonoBehaviour
 		// Language 0 is English, 1 is Spanish and 2 is Italian. Any other value returns an empty
 		// string.
 		switch (language) {
-		case 0:
+		case Variables.english:
 			res = "FULFILLED MISION";
 			break;
-		case 1:
+		case Variables.spanish:
 			res = "MISIÓN CUMPLIDA";
 			break;
-		case 2:
+		case Variables.italian:
 			res = "MISSIONE COMPIUTA";
 			break;
 		}
@@ -271,13 +271,13 @@ public class ControllerMision1 : MonoBehaviour
 		string res = string.Empty;
 		int language = PlayerData.getLanguage ();
 		switch (language) {
-		case 0:
+		case Variables.english:
 			res = "FAILED MISION";
 			break;
-		case 1:
+		case Variables.spanish:
 			res = "MISIÓN FALLIDA";
 			break;
-		case 2:
+		case Variables.italian:
 			res = "MISSIONE GUASTATA";
 			break;
 		}

@@ -218,13 +218,13 @@ public class ControllerMision2 : MonoBehaviour
 		string res = string.Empty;
 		int language = PlayerData.getLanguage ();
 		switch (language) {
-		case 0:
+		case Variables.english:
 			res = "FULFILLED MISION";
 			break;
-		case 1:
+		case Variables.spanish:
 			res = "MISIÓN CUMPLIDA";
 			break;
-		case 2:
+		case Variables.italian:
 			res = "MISSIONE COMPIUTA";
 			break;
 		}
@@ -236,13 +236,13 @@ public class ControllerMision2 : MonoBehaviour
 		string res = string.Empty;
 		int language = PlayerData.getLanguage ();
 		switch (language) {
-		case 0:
+		case Variables.english:
 			res = "FAILED MISION";
 			break;
-		case 1:
+		case Variables.spanish:
 			res = "MISIÓN FALLIDA";
 			break;
-		case 2:
+		case Variables.italian:
 			res = "MISSIONE GUASTATA";
 			break;
 		}

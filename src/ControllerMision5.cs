@@ -289,9 +289,9 @@ public class ControllerMision5 : MonoBehaviour {
     private string misionCumplidaText() {
         string message = string.Empty;
         switch (PlayerData.getLanguage()) {
-            case 0: message = "FULFILLED MISION"; break;
-            case 1: message = "MISIÓN CUMPLIDA"; break;
-            case 2: message = "MISSIONE COMPIUTA"; break;    
+            case Variables.english: message = "FULFILLED MISION"; break;
+            case Variables.spanish: message = "MISIÓN CUMPLIDA"; break;
+            case Variables.italian: message = "MISSIONE COMPIUTA"; break;    
         }
         return message;
     }
@@ -299,9 +299,9 @@ public class ControllerMision5 : MonoBehaviour {
     private string misionFallidaText() {
         string message = string.Empty;
         switch (PlayerData.getLanguage()) {
-            case 0: message = "FAILED MISION"; break;
-            case 1: message = "MISIÓN FALLIDA"; break;
-            case 2: message = "MISSIONE GUASTATA"; break;
+            case Variables.english: message = "FAILED MISION"; break;
+            case Variables.spanish: message = "MISIÓN FALLIDA"; break;
+            case Variables.italian: message = "MISSIONE GUASTATA"; break;
         }
         return message;
     }

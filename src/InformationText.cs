@@ -30,9 +30,9 @@ public class InformationText : MonoBehaviour {
 	/// </summary>
 	public void setMessage(InformationMessage message) {
 		switch (PlayerData.getLanguage ()) {
-		case 0: guiText.text = message.getEnglish(); break;
-		case 1: guiText.text = message.getSpanish(); break;
-		case 2: guiText.text = message.getItalian(); break;
+		case Variables.english: guiText.text = message.getEnglish(); break;
+		case Variables.spanish: guiText.text = message.getSpanish(); break;
+		case Variables.italian: guiText.text = message.getItalian(); break;
 		}
 	}
 }

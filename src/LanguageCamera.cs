@@ -95,15 +95,15 @@ public class LanguageCamera : MonoBehaviour {
                 {
                     // Language codes: 0 English, 1 Spanish, 2 Italian, as read by the other
                     // screens.
-                    PlayerData.setLanguage(1);
+                    PlayerData.setLanguage(Variables.spanish);
                 }
                 else if (hit.collider.name.Equals("English"))
                 {
-                    PlayerData.setLanguage(0);
+                    PlayerData.setLanguage(Variables.english);
                 }
                 else if (hit.collider.name.Equals("Italian"))
                 {
-                    PlayerData.setLanguage(2);
+                    PlayerData.setLanguage(Variables.italian);
                 }
                 Application.LoadLevel("MainMenu");
             }

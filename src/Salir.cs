@@ -48,13 +48,13 @@ public class Salir : MonoBehaviour {
 	void translateText(){
 		
 		switch (PlayerData.getLanguage ()) {
-		case 0:
+		case Variables.english:
 			GameObject.Find ("SalirButton/Text").GetComponent<GUIText> ().text = "Exit";
 			break;
-		case 1:
+		case Variables.spanish:
 			GameObject.Find ("SalirButton/Text").GetComponent<GUIText> ().text = "Salir";
 			break;
-		case 2:
+		case Variables.italian:
 			GameObject.Find ("SalirButton/Text").GetComponent<GUIText> ().text = "Lasciare";
 			break;
 		}

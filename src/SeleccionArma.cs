@@ -106,17 +106,17 @@ public class SeleccionArma : MonoBehaviour {
 	
 	private void translateElements(){
 		switch(PlayerData.getLanguage()){
-		case 0:
+		case Variables.english:
 			GameObject.Find("Blocked").GetComponent<TextMesh>().text= "BLOCKED";
 			GameObject.Find("BackText").GetComponent<TextMesh>().text= "BACK";
 			GameObject.Find("PlayText").GetComponent<TextMesh>().text= "PLAY";
 			break;
-		case 1:
+		case Variables.spanish:
 			GameObject.Find("Blocked").GetComponent<TextMesh>().text= "BLOQUEADO";
 			GameObject.Find("BackText").GetComponent<TextMesh>().text= "ATRÁS";
 			GameObject.Find("PlayText").GetComponent<TextMesh>().text= "JUGAR";
 			break;
-		case 2:
+		case Variables.italian:
 			GameObject.Find("Blocked").GetComponent<TextMesh>().text= "BLOCCATO";
 			GameObject.Find("BackText").GetComponent<TextMesh>().text= "RITORNI";
 			GameObject.Find("PlayText").GetComponent<TextMesh>().text= "GIOCO";
@@ -279,13 +279,13 @@ public class SeleccionArma : MonoBehaviour {
 	/// </summary>
 	private void switchText(int weapon){
 		switch (PlayerData.getLanguage()){
-		case 0:
+		case Variables.english:
 			weaponEnglishText(weapon);
 			break;
-		case 1:
+		case Variables.spanish:
 			weaponSpanishText(weapon);
 			break;
-		case 2:
+		case Variables.italian:
 			weaponItalianText(weapon);
 			break;
 		default:

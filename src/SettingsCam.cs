@@ -128,17 +128,17 @@ public class SettingsCam : MonoBehaviour {
 	/// </summary>
 	void setLanguage(int language) {
 		switch(language) {
-		case 0:
+		case Variables.english:
 			spanish.GetComponent<exSpriteAnimation>().SetFrame("spanish", 0);
 			english.GetComponent<exSpriteAnimation>().SetFrame("english", 1);
 			italian.GetComponent<exSpriteAnimation>().SetFrame("italian", 0);
 			break;
-		case 1:
+		case Variables.spanish:
 			spanish.GetComponent<exSpriteAnimation>().SetFrame("spanish", 1);
 			english.GetComponent<exSpriteAnimation>().SetFrame("english", 0);
 			italian.GetComponent<exSpriteAnimation>().SetFrame("italian", 0);
 			break;
-		case 2:
+		case Variables.italian:
 			spanish.GetComponent<exSpriteAnimation>().SetFrame("spanish", 0);
 			english.GetComponent<exSpriteAnimation>().SetFrame("english", 0);
 			italian.GetComponent<exSpriteAnimation>().SetFrame("italian", 1);
@@ -233,13 +233,13 @@ public class SettingsCam : MonoBehaviour {
 					// The Spanish flag selects code 1 and the English flag code 0, matching
 					// setLanguage.
 					sChapa.Play();
-					setLanguage(1);
+					setLanguage(Variables.spanish);
 				} else if(hit.collider.name.Equals("English")) {
 					sChapa.Play();
-					setLanguage(0);
+					setLanguage(Variables.english);
 				} else if(hit.collider.name.Equals("Italian")) {
 					sChapa.Play();
-					setLanguage(2);
+					setLanguage(Variables.italian);
 				} else if(hit.collider.name.Equals("Back")) {
 					sMadera.Play();
 					// Hands the ambient playback position to the main menu so its music carries on
@@ -297,7 +297,7 @@ public class SettingsCam : MonoBehaviour {
 	/// </summary>
 	void translateElements() {
 		switch(PlayerData.getLanguage()) {
-		case 0:
+		case Variables.english:
 			backText.text = "BACK";
 			saveText.text = "SAVE";
 			title.text = "Settings";
@@ -306,7 +306,7 @@ public class SettingsCam : MonoBehaviour {
 			titles[2].text = "Effects Sound";
 			titles[3].text = "Sensibility";
 			break;
-		case 1:
+		case Variables.spanish:
 			backText.text = "ATRÁS";
 			saveText.text = "GUARDAR";
 			title.text = "Configuración";
@@ -315,7 +315,7 @@ public class SettingsCam : MonoBehaviour {
 			titles[2].text = "Efectos de Sonido";
 			titles[3].text = "Sensibilidad";
 			break;
-		case 2:
+		case Variables.italian:
 			backText.text = "IDETRO";
 			saveText.text = "SALVA";
 			title.text = "Regolazioni";

@@ -24,16 +24,16 @@ public class SocialFacebook : MonoBehaviour {
 	}
 	
 	void translatePage() {
-		if(PlayerData.getLanguage()==0) {
+		if(PlayerData.getLanguage()==Variables.english) {
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("TwitterPlaca", 0);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_En", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_En", 0);
-		} else if(PlayerData.getLanguage()==1) {
+		} else if(PlayerData.getLanguage()==Variables.spanish) {
 			
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("TwitterPlaca", 1);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_Es", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_Es", 0);
-		} else if(PlayerData.getLanguage()==2) {
+		} else if(PlayerData.getLanguage()==Variables.italian) {
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("TwitterPlaca", 2);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_It", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_It", 0);
@@ -58,13 +58,13 @@ public class SocialFacebook : MonoBehaviour {
 			if(Physics.Raycast(ray, out hit, 10000)){
 				if(hit.collider.name.Equals("BrowserPlaca")) {
 					switch(PlayerData.getLanguage()) {
-					case 0:
+					case Variables.english:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_En", 1);
 						break;
-					case 1:
+					case Variables.spanish:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_Es", 1);
 						break;
-					case 2:
+					case Variables.italian:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnBrowser_It", 1);
 						break;
 					}
@@ -74,13 +74,13 @@ public class SocialFacebook : MonoBehaviour {
 					Application.OpenURL("https://www.facebook.com/pages/Example-Game/000000000000000");
 				} else if(hit.collider.name.Equals("AppPlaca")) {
 					switch(PlayerData.getLanguage()) {
-					case 0:
+					case Variables.english:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_En", 1);
 						break;
-					case 1:
+					case Variables.spanish:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_Es", 1);
 						break;
-					case 2:
+					case Variables.italian:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("OnApp_It", 1);
 						break;
 					}

@@ -43,15 +43,15 @@ public class SocialGooglePlay : MonoBehaviour {
 	}
 	
 	void translatePage() {
-		if(PlayerData.getLanguage()==0) {
+		if(PlayerData.getLanguage()==Variables.english) {
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("GooglePlayPlaca", 0);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_En", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_En", 0);
-		} else if(PlayerData.getLanguage()==1) {
+		} else if(PlayerData.getLanguage()==Variables.spanish) {
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("GooglePlayPlaca", 1);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_Es", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_Es", 0);
-		} else if(PlayerData.getLanguage()==2) {
+		} else if(PlayerData.getLanguage()==Variables.italian) {
 			GameObject.Find("Placa").GetComponent<exSpriteAnimation>().SetFrame("GooglePlayPlaca", 2);
 			GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_It", 0);
 			GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_It", 0);
@@ -74,13 +74,13 @@ public class SocialGooglePlay : MonoBehaviour {
 			if(Physics.Raycast(ray, out hit, 10000)){
 				if(hit.collider.name.Equals("BrowserPlaca")) {
 					switch(PlayerData.getLanguage()) {
-					case 0:
+					case Variables.english:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_En", 1);
 						break;
-					case 1:
+					case Variables.spanish:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_Es", 1);
 						break;
-					case 2:
+					case Variables.italian:
 						GameObject.Find("BrowserPlaca").GetComponent<exSpriteAnimation>().SetFrame("Later_It", 1);
 						break;
 					}
@@ -88,13 +88,13 @@ public class SocialGooglePlay : MonoBehaviour {
 					StartCoroutine("destroy");
 				} else if(hit.collider.name.Equals("AppPlaca")) {
 					switch(PlayerData.getLanguage()) {
-					case 0:
+					case Variables.english:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_En", 1);
 						break;
-					case 1:
+					case Variables.spanish:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_Es", 1);
 						break;
-					case 2:
+					case Variables.italian:
 						GameObject.Find("AppPlaca").GetComponent<exSpriteAnimation>().SetFrame("Rate_It", 1);
 						break;
 					}

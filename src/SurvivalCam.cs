@@ -170,13 +170,13 @@ public class SurvivalCam : MonoBehaviour {
 			// Language codes are 0 English, 1 Spanish and 2 Italian. Any other value leaves the
 			// text as it is in the scene.
 			switch (PlayerData.getLanguage()){
-				case 0:
+				case Variables.english:
 					blockeds[i].text="Blocked";
 					break;
-				case 1:
+				case Variables.spanish:
 					blockeds[i].text="Bloqueada";
 					break;
-				case 2:
+				case Variables.italian:
 					blockeds[i].text="Bloccato";
 					break;
 			}
@@ -216,13 +216,13 @@ public class SurvivalCam : MonoBehaviour {
 	void translateButton(){
 		TextMesh atras = GameObject.Find ("Back/BackText").GetComponent<TextMesh> ();
 		switch (PlayerData.getLanguage()){
-			case 0:
+			case Variables.english:
 				atras.text="BACK";
 				break;
-			case 1:
+			case Variables.spanish:
 				atras.text="ATRÁS";
 				break;
-			case 2:
+			case Variables.italian:
 				atras.text="INDETRO";
 				break;
 		}
@@ -246,15 +246,15 @@ public class SurvivalCam : MonoBehaviour {
 
 
 		switch (PlayerData.getLanguage()){
-		case 0:
+		case Variables.english:
 			titles[0].text="M1911";
 			descriptions[0].text="Better than nothing...";
 			break;
-		case 1:
+		case Variables.spanish:
 			titles[0].text="M1911";
 			descriptions[0].text="Mejor que no llevar nada...";
 			break;
-		case 2:
+		case Variables.italian:
 			titles[0].text="M1911";
 			descriptions[0].text="Migliori che niente...";
 			break;
@@ -268,15 +268,15 @@ public class SurvivalCam : MonoBehaviour {
 			placas[1].SetFrame("Placa_Arma",0);
 
 			switch (PlayerData.getLanguage()){
-				case 0:
+				case Variables.english:
 					titles[1].text="Katana";
 					descriptions[1].text="Kill them smoothly";
 					break;
-				case 1:
+				case Variables.spanish:
 					titles[1].text="Katana";
 					descriptions[1].text="Mátalos suavemente";
 					break;
-				case 2:
+				case Variables.italian:
 					titles[1].text="Katana";
 					descriptions[1].text="Uccidali uniformemente";
 					break;
@@ -300,15 +300,15 @@ public class SurvivalCam : MonoBehaviour {
 			placas[2].SetFrame("Placa_Arma",0);
 		
 			switch (PlayerData.getLanguage()){
-				case 0:
+				case Variables.english:
 					titles[2].text="AK47";
 					descriptions[2].text="For when it is put difficult";
 					break;
-				case 1:
+				case Variables.spanish:
 					titles[2].text="AK47";
 					descriptions[2].text="Para cuando la cosa se ponga negra";
 					break;
-				case 2:
+				case Variables.italian:
 					titles[2].text="AK47";
 					descriptions[2].text="Per quando è difficile messo";
 					break;
@@ -330,15 +330,15 @@ public class SurvivalCam : MonoBehaviour {
 			placas[3].SetFrame("Placa_Arma",0);
 		
 			switch (PlayerData.getLanguage()){
-				case 0:
+				case Variables.english:
 					titles[3].text="MP5";
 					descriptions[3].text="Storm of bullets";
 					break;
-				case 1:
+				case Variables.spanish:
 					titles[3].text="MP5";
 					descriptions[3].text="Tormenta de balas";
 					break;
-				case 2:
+				case Variables.italian:
 					titles[3].text="MP5";
 					descriptions[3].text="Tempesta dei richiami";
 					break;
@@ -367,15 +367,15 @@ public class SurvivalCam : MonoBehaviour {
 				placas[4].SetFrame("Placa_Arma",0);
 			
 				switch (PlayerData.getLanguage()){
-					case 0:
+					case Variables.english:
 						titles[4].text="Sniper";
 						descriptions[4].text="They will fear to you to kilometers";
 						break;
-					case 1:
+					case Variables.spanish:
 						titles[4].text="Francotirador";
 						descriptions[4].text="Te temerán a kilómetros";
 						break;
-					case 2:
+					case Variables.italian:
 						titles[4].text="Tiratore franco";
 						descriptions[4].text="Temeranno a voi ai chilometri";
 						break;
@@ -408,15 +408,15 @@ public class SurvivalCam : MonoBehaviour {
 				placas[5].SetFrame("Placa_Arma",0);
 			
 				switch (PlayerData.getLanguage()){
-					case 0:
+					case Variables.english:
 						titles[5].text="Shotgun";
 						descriptions[5].text="Power on your hands";
 						break;
-					case 1:
+					case Variables.spanish:
 						titles[5].text="Escopeta";
 						descriptions[5].text="Potencia en tus manos";
 						break;
-					case 2:
+					case Variables.italian:
 						titles[5].text="Fucile";
 						descriptions[5].text="Potenza sulle vostre mani";
 						break;

@@ -72,9 +72,9 @@ namespace AssemblyCSharp
                 // holds mission 1.
                 if (PlayerPrefs.GetString("en" + (i + 1), String.Empty).Equals(String.Empty))
                 {
-                    PlayerPrefs.SetString("en" + (i + 1), MisionContent.getContent(0, i + 1));
-                    PlayerPrefs.SetString("es" + (i + 1), MisionContent.getContent(1, i + 1));
-                    PlayerPrefs.SetString("it" + (i + 1), MisionContent.getContent(2, i + 1));
+                    PlayerPrefs.SetString("en" + (i + 1), MisionContent.getContent(Variables.english, i + 1));
+                    PlayerPrefs.SetString("es" + (i + 1), MisionContent.getContent(Variables.spanish, i + 1));
+                    PlayerPrefs.SetString("it" + (i + 1), MisionContent.getContent(Variables.italian, i + 1));
                 }
             }
 

@@ -160,13 +160,13 @@ namespace AssemblyCSharp
 			string content = string.Empty;
 			
 			switch(language){
-			case 0:
+			case Variables.english:
 				content = MisionContent.getEnglishContent (number);
 				break;
-			case 1:
+			case Variables.spanish:
 				content = MisionContent.getSpanishContent (number);
 				break;
-			case 2:
+			case Variables.italian:
 				content = MisionContent.getItalianContent (number);
 				break;
 			}
