@@ -36,8 +36,7 @@ public class ArcoCorredero : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider collider){
-		String nombre = collider.name;
-		if(nombre.Equals("Player")){
+		if(collider.name.Equals("Player")){
 			// Only the first contact with Player starts the sound.
 			if(!touched){
 				touched = true;

@@ -97,17 +97,17 @@ public class ControllerMision1 : MonoBehaviour
 		// Splits the pickups into three tagged groups and gives the remainder to group 1. For 14
 		// chargers, 14 % 3 = 2, so the groups are 6, 4 and 4.
 		if (chargers % 3 == 0) {
-			group1 = (int)(chargers / 3);
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		} else if (chargers % 3 == 1) {
-			group1 = (int)(chargers / 3) + 1;
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3 + 1;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		} else if (chargers % 3 == 2) {
-			group1 = (int)(chargers / 3) + 2;
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3 + 2;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		}
 		Debug.Log ("Group1: " + group1 + "| Group2: " + group2 + "| Group3: " + group3);
 		deleteInvalidChargers (group1, group2, group3);

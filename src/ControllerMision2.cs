@@ -97,17 +97,17 @@ public class ControllerMision2 : MonoBehaviour
 		// Same three-way split as in the first level. For 10 chargers, 10 % 3 = 1, so the groups
 		// are 4, 3 and 3.
 		if (chargers % 3 == 0) {
-			group1 = (int)(chargers / 3);
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		} else if (chargers % 3 == 1) {
-			group1 = (int)(chargers / 3) + 1;
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3 + 1;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		} else if (chargers % 3 == 2) {
-			group1 = (int)(chargers / 3) + 2;
-			group2 = (int)(chargers / 3);
-			group3 = (int)(chargers / 3);
+			group1 = chargers / 3 + 2;
+			group2 = chargers / 3;
+			group3 = chargers / 3;
 		}
 		deleteInvalidChargers (group1, group2, group3);
 	}

@@ -24,7 +24,7 @@ public class LoadingWait : MonoBehaviour {
 	{
 		// Scales the font by the mean of the width and height ratios to a 1024x572 layout. For
 		// example, 2048x1144 gives (2+2)/2 = 2, doubling the size.
-		gui.fontSize = (int)(gui.fontSize*(((float)Screen.width/1024.0f)+((float)Screen.height/572.0f))/2.0f);
+		gui.fontSize = (int)(gui.fontSize*((Screen.width/1024.0f)+(Screen.height/572.0f))/2.0f);
 	}
 	
 	IEnumerator loadLevel()

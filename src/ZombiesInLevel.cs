@@ -23,8 +23,8 @@ public class ZombiesInLevel : MonoBehaviour
     {
         // Offsets are designed for a 1024x572 screen and scaled to the real one; the Y offset is
         // moved to the top, 103 reference pixels down, minus 5.
-        float offsetX = (float)guiText.pixelOffset.x * Screen.width / 1024 + 10 * Screen.width / 1024f;
-        float offsetY = (float)guiText.pixelOffset.y * Screen.height / 572 + Screen.height - 103f * Screen.height / 572 - 5;
+        float offsetX = guiText.pixelOffset.x * Screen.width / 1024 + 10 * Screen.width / 1024f;
+        float offsetY = guiText.pixelOffset.y * Screen.height / 572 + Screen.height - 103f * Screen.height / 572 - 5;
 
         guiText.pixelOffset = new Vector2(offsetX, offsetY);
         // Font size is scaled by the average of the width and height ratios, e.g. on a 2048x1144

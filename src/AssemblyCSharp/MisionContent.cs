@@ -186,7 +186,7 @@ namespace AssemblyCSharp
 			// comes back whole. Only the first '|' counts; the title keeps any spaces before the
 			// separator, e.g. "The Rescuer | Year..." yields "The Rescuer " with a trailing space,
 			// so trim at the call site if exact width matters.
-			return content.Split ('|') [0].ToString();
+			return content.Split ('|') [0];
 		}
 
 		/// <summary>
