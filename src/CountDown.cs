@@ -85,7 +85,7 @@ public class CountDown : MonoBehaviour {
 			// and it is parented to the Player.
 			if (changedAudio && restante < 1.5 && !entrada) {
 				entrada = true;
-				GameObject obj = Instantiate(explosion, setPosition(), Quaternion.identity) as GameObject;
+				GameObject obj = Instantiate(explosion, getExplosionPosition(), Quaternion.identity) as GameObject;
 				obj.transform.parent = GameObject.Find("Player").transform;
 				countLarge.Stop();
 			}
@@ -98,7 +98,7 @@ public class CountDown : MonoBehaviour {
 		}
 	}
 
-	Vector3 setPosition() {
+	Vector3 getExplosionPosition() {
 		Vector3 pos = GameObject.Find ("Player").transform.position;
 
 		Vector3 newPos = new Vector3 (pos.x, pos.y, pos.z+2);

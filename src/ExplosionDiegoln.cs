@@ -26,10 +26,10 @@ public class ExplosionDiegoln : MonoBehaviour
 	{
         // Needs at least three AudioSource components on this object, or the indexing below
         // throws.
-        AudioSource[] tempo = this.GetComponents<AudioSource>();
-        this.sound1 = tempo[0];
-        this.sound2 = tempo[1];
-        this.sound3 = tempo[2];
+        AudioSource[] sources = this.GetComponents<AudioSource>();
+        this.sound1 = sources[0];
+        this.sound2 = sources[1];
+        this.sound3 = sources[2];
 
         SoundFactory.manageSoundVolume(this.sound1, "effect");
         SoundFactory.manageSoundVolume(this.sound2, "effect");

@@ -8,7 +8,7 @@ public class FirstPersonControllerCH : MonoBehaviour
 	//como queremos mover y vision
 	private Vector3 moveDirection ;
 	private float speed;
-	private float speed2;
+	private float strafeSpeed;
 
 	// detectamos si estamos en android o no
 	private bool isAndroid = false;
@@ -76,16 +76,16 @@ public class FirstPersonControllerCH : MonoBehaviour
 		}
 		
 		if ( moveDirection.x > 0.0f){
-			speed2 = 10.0f;
+			strafeSpeed = 10.0f;
 		}else if (moveDirection.x < 0.0f){
-			speed2 = -10.0f;
+			strafeSpeed = -10.0f;
 		}else {
-			speed2 = 0.0f;
+			strafeSpeed = 0.0f;
 		}
 		
 		
 		// One MovePosition for both axes: a second call in the same step would replace the first.
-		rigidbody.MovePosition(rigidbody.position + Camera.main.transform.right * speed2 * Time.deltaTime
+		rigidbody.MovePosition(rigidbody.position + Camera.main.transform.right * strafeSpeed * Time.deltaTime
 			+ Camera.main.transform.forward * speed * Time.deltaTime);
 		
 	}

@@ -144,24 +144,24 @@ public class InstanciadorDerecha : MonoBehaviour {
 	/// 1 in 3, level 5 1 in 4, level 6 1 in 2.
 	/// </summary>
 	private int switchZombieType(){
-		int code = 0;
+		int random = 0;
 
-		switch (this.code) {
-		case 1: code = Random.Range(1, 9);
+		switch (code) {
+		case 1: random = Random.Range(1, 9);
 				break;
-		case 2: code = Random.Range(2, 5);
+		case 2: random = Random.Range(2, 5);
 				break;
-		case 3: code = Random.Range(1, 4);
+		case 3: random = Random.Range(1, 4);
 				break;
-		case 4: code = Random.Range(1, 4);
+		case 4: random = Random.Range(1, 4);
 				break;
-		case 5: code = Random.Range(1, 5);
+		case 5: random = Random.Range(1, 5);
 				break;
-		case 6: code = Random.Range(1, 3);
+		case 6: random = Random.Range(1, 3);
 				break;
 		}
 
-		if (code == 1)
+		if (random == 1)
 			return 1;
 
 		return 2;

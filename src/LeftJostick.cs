@@ -11,7 +11,7 @@ public class LeftJostick : MonoBehaviour
 	
 	private float speed;
 	
-	private float speed2;
+	private float strafeSpeed;
 	
 	private float diferenceX;
 	
@@ -59,24 +59,24 @@ public class LeftJostick : MonoBehaviour
 				}
 				
 				if ( diferenceX > 0){
-					speed2 = diferenceX*realSpeed * Time.deltaTime;
+					strafeSpeed = diferenceX*realSpeed * Time.deltaTime;
 
 				}else if (diferenceX < 0){
-					speed2 = diferenceX*realSpeed * Time.deltaTime;
+					strafeSpeed = diferenceX*realSpeed * Time.deltaTime;
 
 				}else {
-					speed2 = 0f;
+					strafeSpeed = 0f;
 				}
 				
 			}else{
 				speed = 0f;
-				speed2=0f;
+				strafeSpeed=0f;
 
 			}
 
 			// deltaTime is applied here as well as when computing speed, so the offset scales with
 			// its square.
-			player.Translate(Camera.main.transform.right * speed2 * Time.deltaTime, Space.World);
+			player.Translate(Camera.main.transform.right * strafeSpeed * Time.deltaTime, Space.World);
 			player.Translate(Camera.main.transform.forward * speed * Time.deltaTime, Space.World);
 
 		}

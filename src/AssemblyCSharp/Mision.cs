@@ -25,25 +25,25 @@ namespace AssemblyCSharp
         {
 
             // Index 0, 1 and 2 select English, Spanish and Italian.
-            String getItContent = MisionContent.getContent(PlayerData.getLanguage(), number);
+            String fullContent = MisionContent.getContent(PlayerData.getLanguage(), number);
 
-            setTitle(getItContent);
-            setContent(getItContent);
+            setTitle(fullContent);
+            setContent(fullContent);
 
         }
-        private void setTitle(String getItContent)
+        private void setTitle(String fullContent)
         {
 
             // Text before the first '|' is the title; a string without '|' gives the whole text as
             // title.
-            title = getItContent.Split('|')[0];
+            title = fullContent.Split('|')[0];
 
         }
-        private void setContent(String getItContent)
+        private void setContent(String fullContent)
         {
 
             // Throws IndexOutOfRangeException when the text has no '|'.
-            content = getItContent.Split('|')[1];
+            content = fullContent.Split('|')[1];
 
         }
         public String getTitle()
