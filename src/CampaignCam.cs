@@ -540,10 +540,10 @@ public class CampaignCam : MonoBehaviour
         // A mission that was already unlocked keeps its look; only the stars are saved.
         if (missionStars == -1)
         {
-            string clip = "Mision" + (actualMision + 1);
-            GameObject.Find(clip).GetComponent<exSpriteAnimation>().SetFrame("MisionContainer", 1);
-            GameObject.Find(clip + "/numero").renderer.enabled = true;
-            GameObject.Find(clip + "/titulo").GetComponent<TextMesh>().text = MisionContent.getTitle(PlayerData.getLanguage(), actualMision + 1);
+            string misionName = "Mision" + (actualMision + 1);
+            GameObject.Find(misionName).GetComponent<exSpriteAnimation>().SetFrame("MisionContainer", 1);
+            GameObject.Find(misionName + "/numero").renderer.enabled = true;
+            GameObject.Find(misionName + "/titulo").GetComponent<TextMesh>().text = MisionContent.getTitle(PlayerData.getLanguage(), actualMision + 1);
         }
 
         PlayerData.setStarsMision(actualMision, starsToSet);

@@ -37,9 +37,9 @@ public class GestioArxius : MonoBehaviour {
 			StreamWriter sw = new StreamWriter(file);			
 						
 			for(int i=1;i<31;i++){
-				string v = "level "+ i +" :0 ";
-				str[i-1]=v;		
-				sw.WriteLine(v);
+				string line = "level "+ i +" :0 ";
+				str[i-1]=line;		
+				sw.WriteLine(line);
 			}
 			sw.Close();
 			file.Close();

@@ -606,24 +606,24 @@ public class SeleccionArma : MonoBehaviour {
 		AdmobPlugin.DestroyBanner();
 		// The button widths are reserved on the bottom row, so the ad is chosen from whatever
 		// width is left between them.
-		float play=GameObject.Find("PlayButton").GetComponent<exSprite>().width;
-		float back=GameObject.Find("BackButton").GetComponent<exSprite>().width;
+		float playWidth=GameObject.Find("PlayButton").GetComponent<exSprite>().width;
+		float backWidth=GameObject.Find("BackButton").GetComponent<exSprite>().width;
 		float marginLeft=0;
 		AdSize size=AdSize.Banner;
 		// Picks the widest ad size that still leaves more than 2 pixels free, scaled by screen
 		// density. Example: for a width of 1280, a density of 1 and two 150-wide buttons, 1280 -
 		// 728 - 300 = 252, so the Leaderboard size is chosen.
-		if(Screen.width - 728*DisplayMetricsAndroid.Density - play - back > 2){
+		if(Screen.width - 728*DisplayMetricsAndroid.Density - playWidth - backWidth > 2){
 			size=AdSize.Leaderboard;
-			marginLeft=Screen.width - 728*DisplayMetricsAndroid.Density - play - back;
+			marginLeft=Screen.width - 728*DisplayMetricsAndroid.Density - playWidth - backWidth;
 		}
-		else if(Screen.width - 468*DisplayMetricsAndroid.Density - play - back > 2){
+		else if(Screen.width - 468*DisplayMetricsAndroid.Density - playWidth - backWidth > 2){
 			size=AdSize.IABBanner;
-			marginLeft=Screen.width - 468*DisplayMetricsAndroid.Density - play - back;
+			marginLeft=Screen.width - 468*DisplayMetricsAndroid.Density - playWidth - backWidth;
 		}
-		else if(Screen.width - 320*DisplayMetricsAndroid.Density - play - back > 2){
+		else if(Screen.width - 320*DisplayMetricsAndroid.Density - playWidth - backWidth > 2){
 			size=AdSize.Banner;
-			marginLeft=Screen.width - 320*DisplayMetricsAndroid.Density - play - back;
+			marginLeft=Screen.width - 320*DisplayMetricsAndroid.Density - playWidth - backWidth;
 		}
 		AdmobPlugin.CreateBanner(size,AdPosition.BOTTOM_LEFT);
 	}

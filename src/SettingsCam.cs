@@ -210,8 +210,8 @@ public class SettingsCam : MonoBehaviour {
 				                                       sensibilitySelector.position.z);
 			}
 		}
-		float newPosEffectSelector = sensibilitySelector.position.x;
-		sensibility = (newPosEffectSelector - LIMIT_INIT_SENS)/(LIMIT_FIN_SENS - LIMIT_INIT_SENS);
+		float newPosSensibilitySelector = sensibilitySelector.position.x;
+		sensibility = (newPosSensibilitySelector - LIMIT_INIT_SENS)/(LIMIT_FIN_SENS - LIMIT_INIT_SENS);
 	}
 	
 	/// <summary>

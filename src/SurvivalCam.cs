@@ -505,8 +505,8 @@ public class SurvivalCam : MonoBehaviour {
 					// selecting the weapon. The visit is then flagged through goingFacebook.
 					if (PlayerData.getFacebookStatus()){
 						// Si tiene el social facebook muestro la ventana
-						GameObject g=Instantiate(socialFacebook) as GameObject;
-						g.transform.parent=GameObject.Find ("Content").transform;
+						GameObject social=Instantiate(socialFacebook) as GameObject;
+						social.transform.parent=GameObject.Find ("Content").transform;
 					}else{
 						if(weapon5){
 							sChapa.Play();
@@ -639,23 +639,23 @@ public class SurvivalCam : MonoBehaviour {
 	/// </summary>
 	void setAdmobBanner(){
 		float backSpace=GameObject.Find ("Back").GetComponent<exSprite>().width;
-		float getPosition = 0;
-		AdSize getSize=AdSize.Banner;
+		float blankSpace = 0;
+		AdSize adSize=AdSize.Banner;
 
 		if(((Screen.width) - (728 * DisplayMetricsAndroid.Density)-backSpace)>2){
-			getSize = AdSize.Banner728x90;
-			getPosition = Screen.width - (728 * DisplayMetricsAndroid.Density)-backSpace;
+			adSize = AdSize.Banner728x90;
+			blankSpace = Screen.width - (728 * DisplayMetricsAndroid.Density)-backSpace;
 
 		}else if(((Screen.width) - (468 * DisplayMetricsAndroid.Density)-backSpace)>2){
-			getSize = AdSize.IABBanner;
-			getPosition = Screen.width - (468 * DisplayMetricsAndroid.Density)-backSpace;
+			adSize = AdSize.IABBanner;
+			blankSpace = Screen.width - (468 * DisplayMetricsAndroid.Density)-backSpace;
 
 		}else if(((Screen.width) - (320 * DisplayMetricsAndroid.Density)-backSpace)>2){
-			getSize = AdSize.Banner;
-			getPosition = Screen.width - (320 * DisplayMetricsAndroid.Density)-backSpace;
+			adSize = AdSize.Banner;
+			blankSpace = Screen.width - (320 * DisplayMetricsAndroid.Density)-backSpace;
 
 		}
 		//Creacion del banner de admob
-		AdmobPlugin.CreateBanner(getSize,AdPosition.BOTTOM_RIGHT);
+		AdmobPlugin.CreateBanner(adSize,AdPosition.BOTTOM_RIGHT);
 	}
 }
