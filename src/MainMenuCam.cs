@@ -49,10 +49,10 @@ public class MainMenuCam : MonoBehaviour {
 	/// </summary>
 	private bool focusState = true;
 
+	private bool mIsAppLeft;
 	/// <summary>
 	/// Holds the time focus was lost, so the time spent away can be measured.
 	/// </summary>
-	private bool mIsAppLeft;
 	private float focusTime;
 	private bool openingTwitter;
 
