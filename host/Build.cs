@@ -38,15 +38,15 @@ public static class Build {
 	}
 
 	/// <summary>A TextMesh object under parent.</summary>
-	public static GameObject Text (string name, Transform parent = null, float x = 0, float y = 0, string text = "") {
+	public static GameObject Text (string name, Transform parent = null, float x = 0, float y = 0) {
 		GameObject go = Obj (name, parent, x, y, 0);
-		go.AddComponent<TextMesh> ().text = text;
+		go.AddComponent<TextMesh> ();
 		return go;
 	}
 
 	/// <summary>A GUITexture at viewport point (x, y), its w x h pixel rect centred there.</summary>
-	public static GameObject Gui (string name, float x, float y, float w, float h, Transform parent = null) {
-		GameObject go = Obj (name, parent);
+	public static GameObject Gui (string name, float x, float y, float w, float h) {
+		GameObject go = Obj (name);
 		go.transform.position = new Vector3 (x, y, 0);
 		go.AddComponent<GUITexture> ().pixelInset = new Rect (-w / 2, -h / 2, w, h);
 		return go;

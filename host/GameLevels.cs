@@ -158,13 +158,7 @@ public static class GameLevels {
 		GameObject z0 = Build.Obj (name, null, x, y, z);
 		z0.tag = "zombie";
 		MonoBehaviour ai = z0.AddComponent<T> ();
-		Transform particles = Current.DeathParticles.transform;
-		if (ai is IAZombieRapido)
-			((IAZombieRapido)ai).particlesDead = particles;
-		else if (ai is IAZombieDormido)
-			((IAZombieDormido)ai).particlesDead = particles;
-		else if (ai is IAZombieComiendo)
-			((IAZombieComiendo)ai).particlesDead = particles;
+		typeof(T).GetField ("particlesDead").SetValue (ai, Current.DeathParticles.transform);
 		if (!(ai is IAZombieRapido))
 			z0.With<ZombieCollider> ();
 		ZombieSound sound = z0.AddComponent<ZombieSound> ();

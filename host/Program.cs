@@ -161,10 +161,8 @@ public static class Host {
 	/// <summary>Where NAME is on the screen: its GUI rect's centre, else its collider's or its own point as the main camera sees it.</summary>
 	public static Vector3 ScreenPoint (string name) {
 		GameObject go = Find (name);
-		if (go.guiTexture != null) {
-			Rect r = go.guiTexture.GetScreenRect ();
-			return new Vector3 (r.x + r.width / 2, r.y + r.height / 2, 0);
-		}
+		if (go.guiTexture != null)
+			return go.guiTexture.GetScreenRect ().center;
 		if (go.guiText != null)
 			return go.guiText.GetScreenRect ().center;
 		Vector3 p = go.collider != null ? go.transform.TransformPoint (go.collider.center) : go.transform.position;
