@@ -9,7 +9,6 @@ using Xunit;
 public class CampaignTests {
 	// A session on the level once its scripts have started; English and no mission result unless prefs choose.
 	static Session At (string level, Action prefs = null) {
-		CampaignCam.MISION_TO_UNLOCK = CampaignCam.STARS = -1;
 		return new Session (() => { PlayerData.setLanguage (0); if (prefs != null) prefs (); }).Run ("load " + level, "wait 0.1");
 	}
 

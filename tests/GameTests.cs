@@ -15,8 +15,6 @@ public class GameTests {
 			PlayerData.setLanguage (0);
 			PlayerData.setSelectedWeapon (weapon);
 			Controlador.survivalCode = code;
-			Estats.life = 10;
-			Shoot.flag_recargar = Point.flagPoint = false;
 		}, args).Run ("load " + level, "wait " + wait, "rtap", "rtap");
 	}
 
@@ -28,7 +26,7 @@ public class GameTests {
 		return (float)ai.GetType ().GetField ("life").GetValue (ai);
 	}
 
-	static GameObject[] Zombies () { return Engine.ActiveObjects ().Where (g => g.tag == "zombie").ToArray (); }
+	static GameObject[] Zombies () { return GameObject.FindGameObjectsWithTag ("zombie"); }
 
 	// Aims at and shoots the head of each living zombie the host can name, one shot a second, until the win banner.
 	static Session KillAll (Session s, int rounds) {
@@ -112,7 +110,7 @@ public class GameTests {
 		s.Run ("look Zombie1/Cabeza", "tap Zombie1/Cabeza", "axis 0 1 1.6", "wait 3", "look Zombie1", "tap Zombie1");
 		Assert.Equal (2, Life (Go ("Zombie1")));
 		// A shot while the counter still pulses for the first magazine: the pulse settles back.
-		s = new Session (() => { PlayerData.setSelectedWeapon ("PISTOLA"); Estats.life = 10; }).Run ("load Mision1", "wait 0.02", "look Pared", "tap Pared", "wait 1");
+		s = new Session (() => { PlayerData.setSelectedWeapon ("PISTOLA"); }).Run ("load Mision1", "wait 0.02", "look Pared", "tap Pared", "wait 1");
 		Assert.Equal ("14", s.Shown ("Bullets"));
 		Assert.Equal (20, Go ("Bullets").guiText.fontSize);
 		// The shotgun's seven pellets hit too.
@@ -316,7 +314,7 @@ public class GameTests {
 
 	[Fact]
 	public void HudPiecesScaleFromTheDesignAndMessagesFollowTheLanguage () {
-		Session s = new Session (() => { PlayerData.setLanguage (1); PlayerData.setSelectedWeapon ("PISTOLA"); Estats.life = 10; });
+		Session s = new Session (() => { PlayerData.setLanguage (1); PlayerData.setSelectedWeapon ("PISTOLA"); });
 		s.Run ("load Mision1", "wait 0.5");
 		Assert.True (Go ("Transicion").guiTexture.color.a < 1);
 		s.Run ("wait 1.2");

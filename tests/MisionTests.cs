@@ -11,8 +11,7 @@ public class MisionTests {
 		return new Session (() => {
 			PlayerData.setLanguage (0);
 			Estats.life = life;
-			CampaignCam.STARS = CampaignCam.MISION_TO_UNLOCK = -1;
-		}).Load (level);
+		}).Run ("load " + level);
 	}
 
 	// Pistol shots at the zombie's head (1 + 3 each), a second apart for the cooldown.

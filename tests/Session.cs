@@ -17,7 +17,12 @@ public class Session {
 	public Session (Action prefs = null, params string[] args) {
 		Engine.log = Log.Add;
 		Host.Start (args, Folder);
+		// The game's statics outlive a level, as they outlive a scene; each session starts them as the scripts declare them.
 		AssemblyCSharp.PauseMode.enabled = false;
+		CampaignCam.MISION_TO_UNLOCK = CampaignCam.STARS = -1;
+		Controlador.survivalCode = 1;
+		Estats.life = 10;
+		Shoot.flag_recargar = Point.flagPoint = false;
 		if (prefs != null)
 			prefs ();
 	}
@@ -36,9 +41,6 @@ public class Session {
 		string line = Host.Show ().FirstOrDefault (l => l.StartsWith (path + ": "));
 		return line == null ? null : line.Substring (path.Length + 2);
 	}
-
-	/// <summary>Loads a level directly, as `load LEVEL` does.</summary>
-	public Session Load (string level) { return Run ("load " + level); }
 
 	public void NoErrors () {
 		Assert.DoesNotContain (Log, l => l.Contains ("Exception:") || l.Contains ("has no receiver"));
