@@ -35,13 +35,12 @@ namespace UnityEngine {
 
 		/// <summary>Forgets every object, level, input and saved value: a fresh engine.</summary>
 		public static void Reset () {
-			objects.Clear (); destroyQueue.Clear (); coroutines.Clear (); contacts.Clear ();
+			Unload ();
 			levels.Clear ();
 			pendingLevel = null; quitRequested = false; fixedTime = 0;
 			Time.Reset ();
 			Input.Reset ();
 			PlayerPrefs.DeleteAll ();
-			Physics.ignored.Clear ();
 			Application.loadedLevelName = "";
 			Application.platform = RuntimePlatform.WindowsPlayer;
 			Random.seed = 0;
@@ -71,16 +70,24 @@ namespace UnityEngine {
 		/// <summary>Loads a registered level at once (the host's first level; Application.LoadLevel checks the others).</summary>
 		public static void LoadLevelNow (string name) {
 			Action builder = levels [name];
-			foreach (GameObject go in objects) {
-				go.destroyed = true;
-				foreach (Component c in go.components)
-					c.destroyed = true;
-			}
-			objects.Clear (); coroutines.Clear (); destroyQueue.Clear (); contacts.Clear ();
-			Physics.ignored.Clear ();
+			foreach (GameObject go in objects)
+				MarkDestroyed (go);
+			Unload ();
 			Application.loadedLevelName = name;
 			log ("[level] " + name);
 			builder ();
+		}
+
+		// The level's objects and everything tied to them are forgotten.
+		static void Unload () {
+			objects.Clear (); coroutines.Clear (); destroyQueue.Clear (); contacts.Clear ();
+			Physics.ignored.Clear ();
+		}
+
+		static void MarkDestroyed (GameObject go) {
+			go.destroyed = true;
+			foreach (Component c in go.components)
+				c.destroyed = true;
 		}
 
 		/// <summary>Runs one frame of Time.deltaTime seconds.</summary>
@@ -95,7 +102,7 @@ namespace UnityEngine {
 				}
 			});
 			// A sound set to play on awake starts with its object's first frame.
-			foreach (GameObject go in objects.Where (go => go.activeInHierarchy).ToArray ())
+			foreach (GameObject go in ActiveObjects ())
 				foreach (AudioSource a in go.GetComponents<AudioSource> ())
 					if (!a.awoken) {
 						a.awoken = true;
@@ -104,8 +111,8 @@ namespace UnityEngine {
 					}
 			start ();
 			float frame = Time.deltaTime;
-			while (fixedTime >= 0.02f) {
-				fixedTime -= 0.02f;
+			while (fixedTime >= Time.fixedDeltaTime) {
+				fixedTime -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime; // as the engine answers inside FixedUpdate
 				ForEachBehaviour (b => Call (b, "FixedUpdate"));
 				foreach (Rigidbody r in objects.SelectMany (go => go.components.OfType<Rigidbody> ()).Where (r => r.moveTo.HasValue).ToList ()) {
@@ -119,7 +126,7 @@ namespace UnityEngine {
 			ForEachBehaviour (b => { if (b.started) Call (b, "Update"); });
 			RunCoroutines ();
 			ForEachBehaviour (b => { if (b.started) Call (b, "LateUpdate"); });
-			foreach (var d in destroyQueue.Where (d => d.Key <= Time.time + 1e-4f).ToList ()) {
+			foreach (var d in destroyQueue.Where (d => Due (d.Key)).ToList ()) {
 				destroyQueue.Remove (d);
 				Kill (d.Value);
 			}
@@ -172,9 +179,7 @@ namespace UnityEngine {
 				return;
 			}
 			foreach (Transform t in Tree (go.transform).ToList ()) {
-				t.gameObject.destroyed = true;
-				foreach (Component c in t.gameObject.components)
-					c.destroyed = true;
+				MarkDestroyed (t.gameObject);
 				objects.Remove (t.gameObject);
 			}
 			if (go.transform.parent_ != null)
@@ -201,10 +206,7 @@ namespace UnityEngine {
 		}
 
 		static GameObject CloneTree (GameObject original, Transform parent, Dictionary<object, object> map) {
-			GameObject go = (GameObject)Activator.CreateInstance (typeof(GameObject), true);
-			objects.Remove (go);
-			go.inScene = false;
-			go.name = original.name;
+			GameObject go = new GameObject (original.name, false);
 			go.tag = original.tag;
 			go.layer = original.layer;
 			go.activeSelf_ = original.activeSelf_;
@@ -239,7 +241,7 @@ namespace UnityEngine {
 			for (Type t = from.GetType (); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					bool engineType = f.DeclaringType.Assembly == typeof(Engine).Assembly;
-					if (!Serialized (f, engineType) || f.Name == "awoken" || f.Name == "started")
+					if (!Serialized (f, engineType))
 						continue;
 					object v = f.GetValue (from);
 					if (v is Array) {
@@ -250,7 +252,7 @@ namespace UnityEngine {
 								a.SetValue (m, i);
 						}
 						v = a;
-					} else if (engineType && (v is IList || v is IDictionary) && !(v is Array)) {
+					} else if (engineType && (v is IList || v is IDictionary)) {
 						v = Activator.CreateInstance (v.GetType (), v);
 					} else if (v != null && map.ContainsKey (v)) {
 						v = map [v];
@@ -284,18 +286,24 @@ namespace UnityEngine {
 			throw new ArgumentException ("Object of type '" + value.GetType () + "' cannot be converted to type '" + type + "'.");
 		}
 
+		internal static object[] Args (MethodInfo m, object value) {
+			return m.GetParameters ().Length == 0 ? new object[0] : new[] { Convert (value, m.GetParameters () [0].ParameterType) };
+		}
+
 		static object Invoke (MonoBehaviour b, MethodInfo m, object value) {
-			object[] args = m.GetParameters ().Length == 0 ? new object[0] : new[] { Convert (value, m.GetParameters () [0].ParameterType) };
+			object[] args = Args (m, value);
 			try {
 				object r = m.Invoke (b, args);
 				if (r is IEnumerator)
 					StartCoroutine (b, (IEnumerator)r);
 				return r;
 			} catch (TargetInvocationException e) {
-				log (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
+				LogException (e.InnerException);
 				return null;
 			}
 		}
+
+		static void LogException (Exception e) { log (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace); }
 
 		internal static void Call (MonoBehaviour b, string name, object value = null) {
 			MethodInfo m = FindMethod (b.GetType (), name, value != null);
@@ -305,10 +313,7 @@ namespace UnityEngine {
 
 		internal static void Send (GameObject go, string name, object value, bool withValue, bool require) {
 			bool received = false;
-			foreach (Component c in go.components.ToArray ()) {
-				MonoBehaviour b = c as MonoBehaviour;
-				if (b == null || b.destroyed)
-					continue;
+			foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour> ()) {
 				MethodInfo m = FindMethod (b.GetType (), name, withValue);
 				if (m != null) {
 					received = true;
@@ -330,7 +335,7 @@ namespace UnityEngine {
 
 		static void RunCoroutines () {
 			foreach (Routine r in coroutines.ToList ())
-				if (coroutines.Contains (r) && r.waitUntil <= Time.time + 1e-4f && (r.waitFor == null || r.waitFor.done))
+				if (coroutines.Contains (r) && Due (r.waitUntil) && (r.waitFor == null || r.waitFor.done))
 					if (!r.owner.gameObject.activeInHierarchy || r.owner.destroyed || !Advance (r))
 						coroutines.Remove (r);
 		}
@@ -343,7 +348,7 @@ namespace UnityEngine {
 				try {
 					more = r.stack.Peek ().MoveNext ();
 				} catch (Exception e) {
-					log (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace);
+					LogException (e);
 					more = false;
 				}
 				if (!more) {
@@ -365,10 +370,12 @@ namespace UnityEngine {
 			return false;
 		}
 
+		// Float time drifts: a moment counts as come within 1e-4 s.
+		static bool Due (float at) { return at <= Time.time + 1e-4f; }
+
 		// Trigger and collision entry, checked at each physics step.
 		static void Contacts () {
-			List<Collider> all = objects.Where (go => go.activeInHierarchy)
-				.SelectMany (go => go.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
+			List<Collider> all = Physics.Colliders ().ToList ();
 			var now = new HashSet<Tuple<Collider, Collider>> ();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++) {
@@ -395,7 +402,7 @@ namespace UnityEngine {
 
 		// Two bodies do not stay inside each other: the ones that are not kinematic are pushed apart sideways.
 		static void Separate (Collider a, Collider b, Rigidbody ra, Rigidbody rb) {
-			Vector3 d = b.transform.TransformPoint (b.center) - a.transform.TransformPoint (a.center);
+			Vector3 d = b.worldCenter - a.worldCenter;
 			d = new Vector3 (d.x, 0, d.z).normalized;
 			if (d == Vector3.zero)
 				d = Vector3.right;

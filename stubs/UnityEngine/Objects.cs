@@ -66,15 +66,15 @@ namespace UnityEngine {
 		internal bool inScene;
 		public Transform transform { get; private set; }
 
-		public GameObject () : this ("New Game Object") { }
-		public GameObject (string name) {
+		public GameObject (string name) : this (name, true) { }
+		internal GameObject (string name, bool inScene) {
 			this.name = name;
 			transform = AddComponent<Transform> ();
-			inScene = true;
-			Engine.objects.Add (this);
+			this.inScene = inScene;
+			if (inScene)
+				Engine.objects.Add (this);
 		}
 
-		public bool activeSelf { get { return activeSelf_; } }
 		public bool activeInHierarchy { get { return inScene && !destroyed && activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive (bool value) {
 			activeSelf_ = value;
@@ -100,12 +100,6 @@ namespace UnityEngine {
 			return null;
 		}
 		public T GetComponent<T> () where T : Component { return (T)GetComponent (typeof(T)); }
-		public Component GetComponent (string type) {
-			foreach (Component c in components)
-				if (!c.destroyed && c.GetType ().Name == type)
-					return c;
-			return null;
-		}
 		public T[] GetComponents<T> () where T : Component { return components.Where (c => !c.destroyed).OfType<T> ().ToArray (); }
 		public T GetComponentInChildren<T> () where T : Component {
 			T c = GetComponent<T> ();
@@ -128,7 +122,6 @@ namespace UnityEngine {
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
-		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
 		// "A/B" finds B whose parent is A, wherever A is; "/A/B" also needs A at the root; a plain name finds any active object of that name.
 		public static GameObject Find (string name) {
@@ -162,15 +155,11 @@ namespace UnityEngine {
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (string type) { return gameObject.GetComponent (type); }
 		public T[] GetComponents<T> () where T : Component { return gameObject.GetComponents<T> (); }
-		public T GetComponentInChildren<T> () where T : Component { return gameObject.GetComponentInChildren<T> (); }
 
 		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
-		public void SendMessage (string methodName, SendMessageOptions options) { gameObject.SendMessage (methodName, options); }
 
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
@@ -179,7 +168,6 @@ namespace UnityEngine {
 		public Animation animation { get { return gameObject.animation; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public AudioSource audio { get { return gameObject.audio; } }
 	}
 
 	public class Behaviour : Component {
@@ -192,7 +180,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		internal bool awoken, started;
+		[NonSerialized] internal bool awoken, started;
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
@@ -202,13 +190,12 @@ namespace UnityEngine {
 				Debug.Log ("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			object[] args = m.GetParameters ().Length == 0 ? new object[0] : new[] { Engine.Convert (value, m.GetParameters () [0].ParameterType) };
-			return Engine.StartCoroutine (this, (IEnumerator)m.Invoke (this, args));
+			return Engine.StartCoroutine (this, (IEnumerator)m.Invoke (this, Engine.Args (m, value)));
 		}
 		public static void print (object message) { Debug.Log (message); }
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Vector3 localPosition_ = Vector3.zero;
 		internal Quaternion localRotation_ = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
@@ -234,7 +221,6 @@ namespace UnityEngine {
 		}
 
 		public Transform root { get { return parent_ == null ? this : parent_.root; } }
-		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
 		public Vector3 lossyScale {
 			get { return parent_ == null ? localScale : Vector3.Scale (parent_.lossyScale, localScale); }

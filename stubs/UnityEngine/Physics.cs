@@ -18,14 +18,9 @@ namespace UnityEngine {
 	public class Collision {
 		public Collider collider { get; private set; }
 		public Collision (Collider collider) { this.collider = collider; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
-	public class ControllerColliderHit {
-		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-	}
+	public class ControllerColliderHit { }
 
 	public class Rigidbody : Component {
 		public bool isKinematic;
@@ -57,14 +52,16 @@ namespace UnityEngine {
 		/// <summary>Distance along the ray to the surface, or -1.</summary>
 		internal abstract float Cast (Ray ray);
 
+		internal Vector3 worldCenter { get { return transform.TransformPoint (center); } }
+
 		internal bool Contains (Vector3 p) { return (Closest (p) - p).magnitude < 1e-4f; }
 
 		/// <summary>The radius of a sphere around the centre that holds the whole shape.</summary>
 		internal abstract float Reach ();
 
 		internal bool Overlaps (Collider other) {
-			Vector3 p = other.transform.TransformPoint (other.center), q = p;
-			if ((transform.TransformPoint (center) - p).magnitude > Reach () + other.Reach () + 1e-3f)
+			Vector3 p = other.worldCenter, q = p;
+			if ((worldCenter - p).magnitude > Reach () + other.Reach () + 1e-3f)
 				return false;
 			for (int i = 0; i < 16; i++) {
 				Vector3 last = p;
@@ -128,12 +125,12 @@ namespace UnityEngine {
 		internal override float Reach () { return radius * MaxScale (0, 1, 2); }
 
 		internal override Vector3 Closest (Vector3 p) {
-			Vector3 c = transform.TransformPoint (center), d = p - c;
+			Vector3 c = worldCenter, d = p - c;
 			float r = radius * MaxScale (0, 1, 2);
 			return d.magnitude <= r ? p : c + d.normalized * r;
 		}
 
-		internal override float Cast (Ray ray) { return CastSphere (ray, transform.TransformPoint (center), radius * MaxScale (0, 1, 2)); }
+		internal override float Cast (Ray ray) { return CastSphere (ray, worldCenter, radius * MaxScale (0, 1, 2)); }
 
 		internal static float CastSphere (Ray ray, Vector3 c, float r) {
 			Vector3 m = ray.origin - c;
@@ -157,7 +154,7 @@ namespace UnityEngine {
 			r = radius * MaxScale (others);
 			float half = Math.Max (0, height * MaxScale (direction) / 2 - r);
 			Vector3 axis = direction == 0 ? transform.right : direction == 1 ? transform.up : transform.forward;
-			Vector3 c = transform.TransformPoint (center);
+			Vector3 c = worldCenter;
 			a = c - axis * half;
 			b = c + axis * half;
 		}
@@ -202,15 +199,16 @@ namespace UnityEngine {
 	public static class Physics {
 		internal static HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>> ();
 
-		static IEnumerable<Collider> Colliders () {
-			return Engine.objects.Where (go => go.activeInHierarchy && go.layer != 2)
-				.SelectMany (go => go.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
+		// Enabled colliders of active objects; a ray skips layer 2 (Ignore Raycast).
+		internal static List<Collider> Colliders () {
+			return Engine.ActiveObjects ().SelectMany (go => go.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
 		}
+		static IEnumerable<Collider> Raycastable () { return Colliders ().Where (c => c.gameObject.layer != 2).ToList (); }
 
 		public static bool Raycast (Ray ray, out RaycastHit hit, float distance) {
 			hit = new RaycastHit ();
 			bool found = false;
-			foreach (Collider c in Colliders ()) {
+			foreach (Collider c in Raycastable ()) {
 				RaycastHit h;
 				if (c.Raycast (ray, out h, distance) && (!found || h.distance < hit.distance)) {
 					hit = h;
@@ -224,18 +222,10 @@ namespace UnityEngine {
 		}
 
 		public static Collider[] OverlapSphere (Vector3 position, float radius) {
-			return Colliders ().Where (c => (c.Closest (position) - position).magnitude <= radius).ToArray ();
+			return Raycastable ().Where (c => (c.Closest (position) - position).magnitude <= radius).ToArray ();
 		}
 
-		public static void IgnoreCollision (Collider a, Collider b) { IgnoreCollision (a, b, true); }
-		public static void IgnoreCollision (Collider a, Collider b, bool ignore) {
-			if (ignore) {
-				ignored.Add (Tuple.Create (a, b));
-			} else {
-				ignored.Remove (Tuple.Create (a, b));
-				ignored.Remove (Tuple.Create (b, a));
-			}
-		}
+		public static void IgnoreCollision (Collider a, Collider b) { ignored.Add (Tuple.Create (a, b)); }
 		internal static bool Ignored (Collider a, Collider b) { return ignored.Contains (Tuple.Create (a, b)) || ignored.Contains (Tuple.Create (b, a)); }
 	}
 }

@@ -99,13 +99,10 @@ namespace UnityEngine {
 		public string text = "";
 		public int fontSize;
 		public Vector2 pixelOffset;
-		public Color color = Color.white;
 	}
 
 	public class TextMesh : Component {
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize;
 	}
 
 	public class AnimationState {
@@ -162,25 +159,17 @@ namespace UnityEngine {
 		bool playing;
 		[NonSerialized] internal bool awoken;
 
-		internal static List<AudioSource> playingSources = new List<AudioSource> ();
-
 		public bool isPlaying { get { return playing; } }
 		public void Play () {
 			time = 0;
 			playing = clip != null || loop;
-			if (playing && !playingSources.Contains (this))
-				playingSources.Add (this);
 		}
 		public void Stop () { playing = false; time = 0; }
 		public void Pause () { playing = false; }
 
 		// A non-looping clip stops once its length has played.
 		internal static void Advance () {
-			foreach (AudioSource s in playingSources.ToList ()) {
-				if (s.destroyed || !s.playing) {
-					playingSources.Remove (s);
-					continue;
-				}
+			foreach (AudioSource s in Engine.objects.SelectMany (go => go.GetComponents<AudioSource> ()).Where (s => s.playing).ToList ()) {
 				s.time += Time.deltaTime;
 				if (s.clip != null && s.time >= s.clip.length) {
 					if (s.loop)
@@ -199,7 +188,6 @@ namespace UnityEngine {
 			AudioSource s = go.AddComponent<AudioSource> ();
 			s.clip = clip;
 			s.volume = volume;
-			s.Play ();
 			Object.Destroy (go, clip.length);
 		}
 	}

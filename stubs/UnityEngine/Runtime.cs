@@ -53,8 +53,9 @@ namespace UnityEngine {
 		}
 
 		internal static void Reset () {
-			held = new bool[3]; down = new bool[3]; up = new bool[3];
-			keys.Clear (); axes.Clear (); touchList = new Touch[0];
+			EndFrame ();
+			held = new bool[3];
+			axes.Clear ();
 			mousePosition = Vector3.zero;
 		}
 		internal static void EndFrame () {
@@ -116,9 +117,7 @@ namespace UnityEngine {
 		static Dictionary<string, object> values = new Dictionary<string, object> ();
 		static string file { get { return Path.Combine (Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
-		public static int GetInt (string key) { return GetInt (key, 0); }
 		public static int GetInt (string key, int defaultValue) { object v; return values.TryGetValue (key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat (string key) { return GetFloat (key, 0); }
 		public static float GetFloat (string key, float defaultValue) { object v; return values.TryGetValue (key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString (string key) { return GetString (key, ""); }
 		public static string GetString (string key, string defaultValue) { object v; return values.TryGetValue (key, out v) && v is string ? (string)v : defaultValue; }
