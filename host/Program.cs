@@ -22,7 +22,7 @@ public static class Host {
 				UnityEngine.Random.seed = int.Parse (args [++i]);
 		}
 		PlayerPrefs.Load ();
-		Input.MoveMouse (new Vector3 (Screen.width / 2, Screen.height / 2, 0));
+		Input.MoveMouse (Centre);
 		MenuLevels.Register ();
 		CampaignLevels.Register ();
 		TutorialLevel.Register ();
@@ -56,18 +56,10 @@ public static class Host {
 		try {
 			switch (w [0]) {
 			case "tap":
-				Input.MoveMouse (ScreenPoint (w [1]));
-				Input.PressMouse (0);
-				Engine.Step ();
-				Input.ReleaseMouse (0);
-				Engine.Step ();
+				Click (0, ScreenPoint (w [1]));
 				break;
 			case "rtap":
-				Input.MoveMouse (new Vector3 (Screen.width / 2, Screen.height / 2, 0));
-				Input.PressMouse (1);
-				Engine.Step ();
-				Input.ReleaseMouse (1);
-				Engine.Step ();
+				Click (1, Centre);
 				break;
 			case "drag": {
 				Vector3 from = ScreenPoint (w [1]), by = new Vector3 (Number (w [2]), Number (w [3]), 0);
@@ -116,7 +108,7 @@ public static class Host {
 						go.transform.LookAt (target);
 				}
 				// The mouse rests on the screen centre, where the view now points.
-				Input.MoveMouse (new Vector3 (Screen.width / 2, Screen.height / 2, 0));
+				Input.MoveMouse (Centre);
 				Engine.Step ();
 				break;
 			}
@@ -147,6 +139,17 @@ public static class Host {
 			Engine.log ("cannot " + line.Trim () + ": " + e.Message);
 		}
 		return true;
+	}
+
+	static Vector3 Centre { get { return new Vector3 (Screen.width / 2, Screen.height / 2, 0); } }
+
+	// A mouse button pressed at a screen point for a frame, then released for a frame.
+	static void Click (int button, Vector3 at) {
+		Input.MoveMouse (at);
+		Input.PressMouse (button);
+		Engine.Step ();
+		Input.ReleaseMouse (button);
+		Engine.Step ();
 	}
 
 	static float Number (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
